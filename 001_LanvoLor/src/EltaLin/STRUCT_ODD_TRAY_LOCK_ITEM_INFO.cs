@@ -1,0 +1,35 @@
+using System.Runtime.InteropServices;
+
+namespace EltaLin
+{
+	/// <summary>
+	/// STRUCT_ODD_TRAY_LOCK_ITEM_INFO
+	/// </summary>
+	[TypeIdentifier("f4d37529-0bf5-4507-8cee-c361c8d945f8", "EltaLin.STRUCT_ODD_TRAY_LOCK_ITEM_INFO")]
+	[StructLayout(LayoutKind.Sequential, Pack = 4)]
+	public struct STRUCT_ODD_TRAY_LOCK_ITEM_INFO
+	{
+		#region Fields and Atributes.
+		/// <summary>
+		/// Status of Item Support
+		/// </summary>
+		public ENUM_COMMON_ITEM_SUPPORT IsSupport;
+
+		/// <summary>
+		/// Current Setting
+		/// </summary>
+		public STRUCT_ODD_TRAY_LOCK_MODE CurrentSetting;
+
+		/// <summary>
+		/// BIOS Default Setting
+		/// </summary>
+		public STRUCT_ODD_TRAY_LOCK_MODE DefaultSetting;
+
+		/// <summary>
+		/// Change Settings need to reboot
+		/// </summary>
+		public int bNeedReboot;
+		#endregion Fields and Atributes.
+	}
+
+}

@@ -85,18 +85,6 @@ namespace EltaLin
     };
 
     /// <summary>
-    /// Defines the CPU mode setting
-    /// </summary>
-    public enum ENUM_CPUMODE_TYPE
-    {
-	    /// <summary>
-	    /// Values are 0 and 1, set implicitly in this order.
-	    /// </summary>
-	    IA_CPU_Mode_Optimal_Launch=0,
-	    IA_CPU_Mode_Maximum_Battery_Life,
-    };
-
-    /// <summary>
     /// Define the ODD Tray Lock Time
     /// </summary>
     public enum ENUM_ODD_TRAY_LOCK_TYPE

@@ -63,6 +63,14 @@ namespace EltaLin
         Support_Disable,
         Support_ShowEx,
         Support_HideEx,
+        /// <summary>
+        /// The read of the item or tab failed: it is kept, but not saved.
+        /// </summary>
+        Support_Error,
+        /// <summary>
+        /// A heading that shows greyed.
+        /// </summary>
+        Support_Gray,
     };
 
     /// <summary>

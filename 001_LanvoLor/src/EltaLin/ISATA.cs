@@ -9,7 +9,6 @@ namespace EltaLin
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("CFC16D6C-3D7A-4011-92E7-698E11060355")]
-	[TypeIdentifier]
 	public interface ISATA
 	{
 

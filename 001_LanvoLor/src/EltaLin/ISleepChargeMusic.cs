@@ -10,7 +10,6 @@ namespace EltaLin
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("8AEDFEB0-737F-42C8-899F-7EF459C6F0C2")]
-	[TypeIdentifier]
 	public interface ISleepChargeMusic
 	{
 		/// <summary>

@@ -8,7 +8,6 @@ namespace EltaLin
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("3AB67991-7FA7-4877-BC90-6633A1592A77")]
-	[TypeIdentifier]
 	public interface ITRCM
 	{
 		/// <summary>

@@ -9,7 +9,6 @@ namespace EltaLin
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("3F5F2AF0-6D65-496D-89E1-7BEED31A2C20")]
-	[TypeIdentifier]
 	public interface IUSB
 	{
 

@@ -9,7 +9,6 @@ namespace EltaLin
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("6A821026-6753-4A7B-A5FD-CB8187D6087F")]
-	[TypeIdentifier]
 	public interface IUndockSleep
 	{
 		/// <summary>

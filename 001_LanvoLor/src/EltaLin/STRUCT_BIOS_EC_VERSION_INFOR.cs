@@ -5,7 +5,6 @@ namespace EltaLin
 	/// <summary>
 	/// STRUCT_BIOS_EC_VERSION_INFOR
 	/// </summary>
-	[TypeIdentifier("f4d37529-0bf5-4507-8cee-c361c8d945f8", "EltaLin.STRUCT_BIOS_EC_VERSION_INFOR")]
 	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 8)]
 	public struct STRUCT_BIOS_EC_VERSION_INFOR
 	{

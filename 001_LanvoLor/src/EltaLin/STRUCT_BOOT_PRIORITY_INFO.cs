@@ -6,7 +6,6 @@ namespace EltaLin
 	/// <summary>
 	/// Boot Priority information.
 	/// </summary>
-	[TypeIdentifier("f4d37529-0bf5-4507-8cee-c361c8d945f8", "EltaLin.STRUCT_BOOT_PRIORITY_INFO")]
 	[StructLayout(LayoutKind.Sequential, Pack = 8)]
 	public struct STRUCT_BOOT_PRIORITY_INFO
 	{

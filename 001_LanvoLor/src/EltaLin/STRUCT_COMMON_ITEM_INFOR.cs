@@ -5,7 +5,6 @@ namespace EltaLin
 	/// <summary>
 	///  STRUCT_COMMON_ITEM_INFOR
 	/// </summary>
-	[TypeIdentifier("f4d37529-0bf5-4507-8cee-c361c8d945f8", "EltaLin.STRUCT_COMMON_ITEM_INFOR")]
 	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 4)]
 	public struct STRUCT_COMMON_ITEM_INFOR
 	{

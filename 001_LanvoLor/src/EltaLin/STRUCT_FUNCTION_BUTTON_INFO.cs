@@ -5,7 +5,6 @@ namespace EltaLin
 	/// <summary>
 	/// STRUCT_FUNCTION_BUTTON_INFO
 	/// </summary>
-	[TypeIdentifier("f4d37529-0bf5-4507-8cee-c361c8d945f8", "EltaLin.STRUCT_FUNCTION_BUTTON_INFO")]
 	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 8)]
 	public struct STRUCT_FUNCTION_BUTTON_INFO
 	{

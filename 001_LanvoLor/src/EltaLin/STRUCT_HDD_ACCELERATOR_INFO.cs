@@ -6,7 +6,6 @@ namespace EltaLin
 	/// <summary>
 	/// HDD Accelerator information.
 	/// </summary>
-	[TypeIdentifier("f4d37529-0bf5-4507-8cee-c361c8d945f8", "EltaLin.STRUCT_HDD_ACCELERATOR_INFO")]
 	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 8)]
 	public struct STRUCT_HDD_ACCELERATOR_INFO
 	{

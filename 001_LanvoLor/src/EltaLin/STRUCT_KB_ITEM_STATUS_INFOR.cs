@@ -5,7 +5,6 @@ namespace EltaLin
 	/// <summary>
 	///  STRUCT_KB_ITEM_STATUS_INFOR
 	/// </summary>
-	[TypeIdentifier("f4d37529-0bf5-4507-8cee-c361c8d945f8", "EltaLin.STRUCT_KB_ITEM_STATUS_INFOR")]
 	[StructLayout(LayoutKind.Sequential, Pack = 8)]
 	public struct STRUCT_KB_ITEM_STATUS_INFOR
 	{

@@ -5,7 +5,6 @@ namespace EltaLin
 	/// <summary>
 	///  UNION_COMMON_ITEM_SETTING
 	/// </summary>
-	[TypeIdentifier("f4d37529-0bf5-4507-8cee-c361c8d945f8", "EltaLin.UNION_COMMON_ITEM_SETTING")]
 	[StructLayout(LayoutKind.Explicit, Pack = 4)]
 	public struct UNION_COMMON_ITEM_SETTING
 	{

@@ -5,7 +5,6 @@ namespace EltaLin
 	/// <summary>
 	///_THA_CACHE_INFO
 	/// </summary>
-	[TypeIdentifier("f4d37529-0bf5-4507-8cee-c361c8d945f8", "EltaLin._THA_CACHE_INFO")]
 	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 4)]
 	public struct _THA_CACHE_INFO
 	{

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using ZalriTix;
 using ZenveLia;
 
 namespace LanvoLor.DataAccess

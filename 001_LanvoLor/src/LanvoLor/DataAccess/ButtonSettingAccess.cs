@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 using EltaLin;
 using LanvoLor.Base;
-using LanvoLor.DataOperation;
 using LanvoLor.Model;
 using ZenveLia;
 

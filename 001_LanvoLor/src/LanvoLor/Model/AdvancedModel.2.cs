@@ -4,7 +4,6 @@ using LanvoLor.Base;
 using EltaLin;
 using LanvoLor.ViewModel;
 using System.Windows;
-using LanvoLor.MyUserControl;
 
 namespace LanvoLor.Model
 {

@@ -4,7 +4,6 @@ using EltaLin;
 using LanvoLor.Base;
 using System.Windows;
 using LanvoLor.ViewModel;
-using LanvoLor.MyUserControl;
 using System.Windows.Data;
 
 namespace LanvoLor.Model

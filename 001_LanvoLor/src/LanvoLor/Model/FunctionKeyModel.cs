@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using EltaLin;
 using LanvoLor.Base;
-using LanvoLor.Resource.Language;
 using LanvoLor.ViewModel;
 
 namespace LanvoLor.Model

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using EltaLin;
 using LanvoLor.Base;
-using LanvoLor.Resource.Language;
 using LanvoLor.ViewModel;
 
 namespace LanvoLor.Model

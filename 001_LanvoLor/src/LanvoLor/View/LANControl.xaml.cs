@@ -5,7 +5,6 @@ using System.Windows.Media.Animation;
 using LanvoLor.Common;
 using LanvoLor.ViewModel;
 using LanvoLor.Model;
-using LanvoLor.Utillties;
 
 namespace LanvoLor.View
 {

@@ -8,7 +8,6 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Diagnostics;
 using LanvoLor.Base;
-using LanvoLor.Dialogs;
 using ZenveLia;
 
 namespace LanvoLor.View

@@ -3,7 +3,6 @@ using LanvoLor.ViewModel;
 using LanvoLor.Model;
 using LanvoLor.View;
 using LanvoLor.DataAccess;
-using LanvoLor.Dialogs;
 using ZenveLia;
 using EltaLin;
 

@@ -497,7 +497,7 @@ namespace LanvoLor.DataAccess
             {
                 try
                 {
-                    _AdvancedCOM.SetWebCameraType((ENUM_COMMON_ITEM_ENABLE)advancedInfo.ItemPowerButtonLampValue);
+                    ((IButtonSetting)App.MainFunctionCOM).SetPowerButtonLampType((ENUM_COMMON_ITEM_ENABLE)advancedInfo.ItemPowerButtonLampValue);
                     _CurrentInfo.ItemPowerButtonLampValue = advancedInfo.ItemPowerButtonLampValue;
                     // The same lamp value is copied into ButtonSettingAccess, so that tab's cached
                     // model matches without being reloaded.

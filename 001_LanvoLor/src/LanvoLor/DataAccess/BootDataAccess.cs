@@ -379,13 +379,13 @@ namespace LanvoLor.DataAccess
                                         strText = "eSATA";
                                         break;
                                     case ENUM_BOOT_PRIORITY_TYPE.BOOT_Priority_USB_ODD:
-                                        strText = "SD";
+                                        strText = "USB ODD";
                                         break;
                                     case ENUM_BOOT_PRIORITY_TYPE.BOOT_Priority_SD:
-                                        strText = "USB";
+                                        strText = "SD";
                                         break;
                                     case ENUM_BOOT_PRIORITY_TYPE.BOOT_Priority_USB:
-                                        strText = "Boot Speed";
+                                        strText = "USB";
                                         break;
                                     case ENUM_BOOT_PRIORITY_TYPE.BOOT_Priority_HDD3orSDD3:
                                         strText = "HDD3/SSD3";
@@ -416,7 +416,7 @@ namespace LanvoLor.DataAccess
                         });
                         // Only ever sets the restart flag. Nothing here clears it, so one item
                         // needing a reboot keeps it set for the whole save.
-                        if (EnumTrueFalse.Enum_True == bootModel.ItemBootPriorityReboot
+                        if (EnumTrueFalse.Enum_True == this._CurrentInfo.ItemBootPriorityReboot
                             && false == App.IsNeedRestart)
                         {
                             App.IsNeedRestart = true;
@@ -455,7 +455,7 @@ namespace LanvoLor.DataAccess
                         // Recorded as current only after the firmware accepted it, so the next
                         // save compares against the stored value.
                         this._CurrentInfo.ItemBootSpeedValue = bootModel.ItemBootSpeedValue;
-                        if (EnumTrueFalse.Enum_True == bootModel.ItemBootSpeedReboot
+                        if (EnumTrueFalse.Enum_True == this._CurrentInfo.ItemBootSpeedReboot
                             && false == App.IsNeedRestart)
                         {
                             App.IsNeedRestart = true;
@@ -490,7 +490,7 @@ namespace LanvoLor.DataAccess
                     {
                         this._BootCOM.SetBootPanelOpenPowerOnType((ENUM_COMMON_ITEM_ENABLE)bootModel.ItemPanelOpenPowerOnValue);
                         this._CurrentInfo.ItemPanelOpenPowerOnValue = bootModel.ItemPanelOpenPowerOnValue;
-                        if (EnumTrueFalse.Enum_True == bootModel.ItemPanelOpenPowerOnReboot
+                        if (EnumTrueFalse.Enum_True == this._CurrentInfo.ItemPanelOpenPowerOnReboot
                             && false == App.IsNeedRestart)
                         {
                             App.IsNeedRestart = true;
@@ -517,7 +517,7 @@ namespace LanvoLor.DataAccess
                     {
                         this._BootCOM.SetBootUSBMemoryType((ENUM_BOOT_USB_HDD_TYPE)bootModel.ItemUSBMemoryBootValue);
                         this._CurrentInfo.ItemUSBMemoryBootValue = bootModel.ItemUSBMemoryBootValue;
-                        if (EnumTrueFalse.Enum_True == bootModel.ItemUSBMemoryBootReboot
+                        if (EnumTrueFalse.Enum_True == this._CurrentInfo.ItemUSBMemoryBootReboot
                             && false == App.IsNeedRestart)
                         {
                             App.IsNeedRestart = true;
@@ -549,7 +549,7 @@ namespace LanvoLor.DataAccess
                     {
                         this._BootCOM.SetBootPowerOnByACType((ENUM_COMMON_ITEM_ENABLE)bootModel.ItemBootPowerOnByACValue);
                         this._CurrentInfo.ItemBootPowerOnByACValue = bootModel.ItemBootPowerOnByACValue;
-                        if (EnumTrueFalse.Enum_True == bootModel.ItemBootPowerOnByACReboot
+                        if (EnumTrueFalse.Enum_True == this._CurrentInfo.ItemBootPowerOnByACReboot
                             && false == App.IsNeedRestart)
                         {
                             App.IsNeedRestart = true;

@@ -226,6 +226,7 @@ namespace LanvoLor.DataAccess
                                 _LANCOM.SetWakeupOnLANType(ENUM_COMMON_ITEM_ENABLE.Item_Disable);
                             }
                             catch { }
+                            OutputEventLog("LAN", "Wake-up on LAN", 0);
                         }
                         // The cached value is updated only after the device call succeeds, so the
                         // next comparison is against the actual device state.
@@ -235,7 +236,6 @@ namespace LanvoLor.DataAccess
                             App.IsNeedRestart = true;
                         }
                         OutputEventLog("LAN", "Built-in LAN", currentLanModel.ItemBuiltInLANValue);
-                        OutputEventLog("LAN", "Wake-up on LAN", 0);
                     }
                     catch (Exception ex)
                     {

@@ -265,7 +265,7 @@ namespace LanvoLor.DataAccess
                     }
                     // Any value other than 1 is logged as Battery life.
                     string InterfaceSatting = 1 == uiSATAModel.ItemSATAInterfaceValue ? "Performance" : "Battery life";
-                    OutputEventLog("SATA", "SATA Interface Setting", InterfaceSatting, uiSATAModel.ItemESATAValue);
+                    OutputEventLog("SATA", "SATA Interface Setting", InterfaceSatting, uiSATAModel.ItemSATAInterfaceValue);
                 }
                 catch (Exception exception)
                 {

@@ -187,7 +187,7 @@ namespace LanvoLor.View
                         handled = true;
                     }
                     break;
-                case (int)LanvoLor.Base.EnumMessage.Enum_WM_DISPLAYCHANGE:
+                case (int)LanvoLor.Base.Win32Type.EnumMessage.Enum_WM_DISPLAYCHANGE:
                     ZenveLia.LogHelper.Write("PWD:EnumMessage.Enum_WM_DISPLAYCHANGE");
                     // Display changes are posted, not handled here, so the resize runs as a later
                     // WM_WINDOWSCHANGE after this message completes.
@@ -197,14 +197,14 @@ namespace LanvoLor.View
                     /*processed message*/
                     handled = true;
                     break;
-                case (int)LanvoLor.Base.EnumMessage.Enum_WM_SETTINGCHANGE:
+                case (int)LanvoLor.Base.Win32Type.EnumMessage.Enum_WM_SETTINGCHANGE:
                     ZenveLia.LogHelper.Write("PWD:EnumMessage.Enum_WM_SETTINGCHANGE");
                         LanvoLor.Base.Win32Type.PostMessage(Process.GetCurrentProcess().MainWindowHandle,
                                                                         WM_WINDOWSCHANGE,
                                                                         0, 0);                   /*processed message*/
                     handled = true;
                     break;
-                case (int)LanvoLor.Base.EnumMessage.Enum_WM_SYSCOMMAND:
+                case (int)LanvoLor.Base.Win32Type.EnumMessage.Enum_WM_SYSCOMMAND:
                     ZenveLia.LogHelper.Write("PWD:EnumMessage.Enum_WM_SYSCOMMAND");
                     /// Reason : After goto Expert mode on PasswordView and click cross button,
                     ///          the WindowState will be set to WindowState.Minimized, and I cannot use ControlWindow to restore WindowState.

@@ -215,11 +215,11 @@ namespace LanvoLor.View
         /// </summary>
         private IntPtr WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
         {
-            EltaLin.Enum_WindowsMessage msgEnm = (EltaLin.Enum_WindowsMessage)msg;
+            Win32Type.EnumMessage msgEnm = (Win32Type.EnumMessage)msg;
 
             switch (msgEnm)
             {
-                case EltaLin.Enum_WindowsMessage.Enum_WM_DISPLAYCHANGE:
+                case Win32Type.EnumMessage.Enum_WM_DISPLAYCHANGE:
                     {
                         LogHelper.Write("MSG:EnumMessage.Enum_WM_DISPLAYCHANGE");
 
@@ -230,14 +230,14 @@ namespace LanvoLor.View
                     handled = true;
                     break;
 
-                case EltaLin.Enum_WindowsMessage.Enum_WM_SETTINGCHANGE:
+                case Win32Type.EnumMessage.Enum_WM_SETTINGCHANGE:
                     {
                         LogHelper.Write("MSG:EnumMessage.Enum_WM_SETTINGCHANGE");
                         UpdateWindowsPosition();
                     }
                     handled = true;
                     break;
-                case EltaLin.Enum_WindowsMessage.Enum_WM_SYSCOMMAND:
+                case Win32Type.EnumMessage.Enum_WM_SYSCOMMAND:
                     {
                         LogHelper.Write("MSG:EnumMessage.Enum_WM_SYSCOMMAND");
 

@@ -190,7 +190,7 @@ namespace LanvoLor.DataAccess
 
                     // One reboot flag from the hardware serves both models; ToSaveData reads it
                     // from _CurrentInfo.
-                    _CurrentInfo.ItemSleepChargeReboot = _DefaultInfo.ItemSleepChargeReboot = stuSleepChargeInfo.bNeedReboot;
+                    _CurrentInfo.ItemSleepChargeReboot = _DefaultInfo.ItemSleepChargeReboot = (EnumTrueFalse)stuSleepChargeInfo.bNeedReboot;
 
                     _CurrentInfo.TabName = _DefaultInfo.TabName = (string)Application.Current.FindResource("Sleep_Charge_Label");
                 }
@@ -220,7 +220,7 @@ namespace LanvoLor.DataAccess
                 {
                     _CurrentInfo.ItemSleepMusicValue = (int)stuSleepChargeInfo.CurrentSetting.SleepMusicType;
                     _DefaultInfo.ItemSleepMusicValue = (int)stuSleepChargeInfo.DefaultSetting.SleepMusicType;
-                    _CurrentInfo.ItemSleepMusicReboot = _DefaultInfo.ItemSleepMusicReboot = stuSleepChargeInfo.bNeedReboot;
+                    _CurrentInfo.ItemSleepMusicReboot = _DefaultInfo.ItemSleepMusicReboot = (EnumTrueFalse)stuSleepChargeInfo.bNeedReboot;
                     if (String.IsNullOrEmpty(_CurrentInfo.TabName))
                     {
                         _CurrentInfo.TabName = _DefaultInfo.TabName = (string)Application.Current.FindResource("Sleep_Music_Label");
@@ -268,7 +268,7 @@ namespace LanvoLor.DataAccess
                     _DefaultInfo.ItemSleepChargeBatteryEnableValue = stuSleepChargeInfoEx.DefaultSetting.bIsEnable;
                     _DefaultInfo.ItemSleepChargeBatteryLimitValue = Convert.ToDouble(stuSleepChargeInfoEx.DefaultSetting.iBatteryLimit);
 
-                    _CurrentInfo.ItemSleepChargeBatteryReboot = _DefaultInfo.ItemSleepChargeBatteryReboot = stuSleepChargeInfoEx.bNeedReboot;
+                    _CurrentInfo.ItemSleepChargeBatteryReboot = _DefaultInfo.ItemSleepChargeBatteryReboot = (EnumTrueFalse)stuSleepChargeInfoEx.bNeedReboot;
 
                     // GetSystemPower already writes this field in both models; the value is a
                     // percentage from 0 to 100, or 0 with no battery.
@@ -297,7 +297,7 @@ namespace LanvoLor.DataAccess
                     _CurrentInfo.ItemSleepToastValue = (int)stuSleepChargeInfo.CurrentSetting.SleepToastType;
                     _DefaultInfo.ItemSleepToastValue = (int)stuSleepChargeInfo.DefaultSetting.SleepToastType;
 
-                    _CurrentInfo.ItemSleepToastReboot = _DefaultInfo.ItemSleepToastReboot = stuSleepChargeInfo.bNeedReboot;
+                    _CurrentInfo.ItemSleepToastReboot = _DefaultInfo.ItemSleepToastReboot = (EnumTrueFalse)stuSleepChargeInfo.bNeedReboot;
 
                 }
 

@@ -33,7 +33,14 @@ namespace LanvoLor.ViewModel
         public AdvancedModel InfoModel
         {
             get { return infoModel; }
-            set { infoModel = value; }
+            set
+            {
+                if (infoModel != value)
+                {
+                    infoModel = value;
+                    this.OnPropertyChanged("InfoModel");
+                }
+            }
         }
 
         private AdvancedViewModel()

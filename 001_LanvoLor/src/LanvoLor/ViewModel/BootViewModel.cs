@@ -34,7 +34,7 @@ namespace LanvoLor.ViewModel
         /// 画面データ
         /// </summary>
         private BootModel _InfoModel;
-        public BootModel InfoModel { get { return _InfoModel; } set { _InfoModel = value; } }
+        public BootModel InfoModel { get { return _InfoModel; } set { if (_InfoModel != value) { _InfoModel = value; this.OnPropertyChanged("InfoModel"); } } }
 
         /// <summary>
         /// 单例

@@ -26,7 +26,8 @@ namespace LanvoLor.ViewModel
         #endregion
 
         #region Properties
-        public ButtonSettingModel InfoModel { get; set; }
+        private ButtonSettingModel _InfoModel;
+        public ButtonSettingModel InfoModel { get { return _InfoModel; } set { if (_InfoModel != value) { _InfoModel = value; this.OnPropertyChanged("InfoModel"); } } }
         #endregion
 
         #region Command

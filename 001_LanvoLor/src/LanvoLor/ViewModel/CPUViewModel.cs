@@ -19,7 +19,7 @@ namespace LanvoLor.ViewModel
         /// 画面データ
         /// </summary>
         private CPUModel _InfoModel;
-        public CPUModel InfoModel { get { return _InfoModel; } set { _InfoModel = value; } }
+        public CPUModel InfoModel { get { return _InfoModel; } set { if (_InfoModel != value) { _InfoModel = value; this.OnPropertyChanged("InfoModel"); } } }
 
         /// <summary>
         /// 单例

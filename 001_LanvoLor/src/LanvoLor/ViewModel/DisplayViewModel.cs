@@ -19,7 +19,7 @@ namespace LanvoLor.ViewModel
         /// 画面データ
         /// </summary>
         private DisplayModel _InfoModel;
-        public DisplayModel InfoModel { get { return _InfoModel; } set { _InfoModel = value; } }
+        public DisplayModel InfoModel { get { return _InfoModel; } set { if (_InfoModel != value) { _InfoModel = value; this.OnPropertyChanged("InfoModel"); } } }
 
         /// <summary>
         /// 单例

@@ -40,7 +40,14 @@ namespace LanvoLor.ViewModel
         public GeneralModel InfoModel
         {
             get { return _InfoModel; }
-            set { _InfoModel = value; }
+            set
+            {
+                if (_InfoModel != value)
+                {
+                    _InfoModel = value;
+                    this.OnPropertyChanged("InfoModel");
+                }
+            }
         }
 
         /// <summary>

@@ -50,7 +50,14 @@ namespace LanvoLor.ViewModel
         public HDDProtectionModel InfoModel
         {
             get { return _InfoModel; }
-            set { _InfoModel = value; }
+            set
+            {
+                if (_InfoModel != value)
+                {
+                    _InfoModel = value;
+                    this.OnPropertyChanged("InfoModel");
+                }
+            }
         }
 
         /// <summary>

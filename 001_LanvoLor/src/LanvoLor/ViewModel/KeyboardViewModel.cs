@@ -34,7 +34,14 @@ namespace LanvoLor.ViewModel
         public KeyboardModel InfoModel
         {
             get { return _InfoModel; }
-            set { _InfoModel = value; }
+            set
+            {
+                if (_InfoModel != value)
+                {
+                    _InfoModel = value;
+                    this.OnPropertyChanged("InfoModel");
+                }
+            }
         }
         
         /// <summary>

@@ -46,7 +46,14 @@ namespace LanvoLor.ViewModel
         public SleepChargeModel InfoModel
         {
             get { return _InfoModel; }
-            set { _InfoModel = value; }
+            set
+            {
+                if (_InfoModel != value)
+                {
+                    _InfoModel = value;
+                    this.OnPropertyChanged("InfoModel");
+                }
+            }
         }
 
         #endregion Property

@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
+using CopyDataStruct = LanvoLor.Base.Win32Type.CopyDataStruct;
 
 namespace TSleepInfo
 {

@@ -350,6 +350,7 @@ namespace TSleepInfo
         private void InitWindowsPosition()
         {
             Win32.DEVMODE vDevMode = new Win32.DEVMODE();
+            vDevMode.dmSize = (short)System.Runtime.InteropServices.Marshal.SizeOf(typeof(Win32.DEVMODE));
             Win32.EnumDisplaySettings(null, ENUM_CURRENT_SETTINGS, ref vDevMode);
 
             // This gives physical pixels per device-independent unit across the work area. For
@@ -386,6 +387,7 @@ namespace TSleepInfo
         private void UpdateWindowsPosition()
         {
             Win32.DEVMODE vDevMode = new Win32.DEVMODE();
+            vDevMode.dmSize = (short)System.Runtime.InteropServices.Marshal.SizeOf(typeof(Win32.DEVMODE));
             Win32.EnumDisplaySettings(null, ENUM_CURRENT_SETTINGS, ref vDevMode);
 
             int displayX = vDevMode.dmPelsWidth;

@@ -1,3 +1,5 @@
+using LanvoLor.View;
+
 namespace TSleepInfo
 {
     public class MessageBoxDlg

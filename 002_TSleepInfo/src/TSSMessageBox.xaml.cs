@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
+using LanvoLor.View;
 using ZenveLia;
 
 namespace TSleepInfo
@@ -145,6 +146,7 @@ namespace TSleepInfo
         private void UpdateWindowsPosition()
         {
             Win32.DEVMODE vDevMode = new Win32.DEVMODE();
+            vDevMode.dmSize = (short)System.Runtime.InteropServices.Marshal.SizeOf(typeof(Win32.DEVMODE));
             Win32.EnumDisplaySettings(null, ENUM_CURRENT_SETTINGS, ref vDevMode); 
             int screenWidth = vDevMode.dmPelsWidth;
             int screenHeight = vDevMode.dmPelsHeight;
@@ -209,6 +211,7 @@ namespace TSleepInfo
             // with 16 added back. Example: 200 + 60 + 20 + 16 - 54 = 242.
             this.Height = this.Height + MessageText.ActualHeight + MessageTitle.ActualHeight + 16 - 54;
             Win32.DEVMODE vDevMode = new Win32.DEVMODE();
+            vDevMode.dmSize = (short)System.Runtime.InteropServices.Marshal.SizeOf(typeof(Win32.DEVMODE));
             Win32.EnumDisplaySettings(null, ENUM_CURRENT_SETTINGS, ref vDevMode); 
             // Scale factor is the pixel width of the display divided by the work-area width in WPF
             // units, e.g. 1920 / 1280 = 1.5. It is stored on App and reused by

@@ -1,8 +1,8 @@
 // Stand-in for the hardware settings component (the COM server behind EltaLin), not the real
 // driver: the members of each interface. Get... fills the caller's struct from the settings in
 // Settings.cs, Set... stores what it is given, and every tab and item reports Support_Show.
-// There is no device behind it, so the members that would start a program or a service do
-// nothing.
+// There is no device behind it: the members that would start a program write a line to the
+// log instead, and the one that would notify a service does nothing.
 
 using System;
 using System.Runtime.InteropServices;
@@ -196,7 +196,7 @@ namespace Stubs
         }
 
         void IButtonSetting.GetTabButtonSettingSupportType(ref ENUM_COMMON_ITEM_SUPPORT pSupportType) => pSupportType = Show;
-        void IButtonSetting.LaunchHotkeySetting() { }
+        void IButtonSetting.LaunchHotkeySetting() { AppendLog("Launch", "Hotkey setting tool"); }
 
         #endregion
 
@@ -227,7 +227,7 @@ namespace Stubs
         void IHDDProtection.GetHDDProtectionRaisedLidClosedType(ref STRUCT_COMMON_ITEM_INFOR pItemInfo) => Get(ENUM_COMMON_ITEM_TYPE.HDD_Protection_Raised_Lid_Closed_Type, ref pItemInfo);
         void IHDDProtection.SetHDDProtectionRaisedLidClosedType(ENUM_COMMON_ITEM_ENABLE type) => Set(ENUM_COMMON_ITEM_TYPE.HDD_Protection_Raised_Lid_Closed_Type, (int)type);
         void IHDDProtection.GetHDDProtection3DViewerSupportType(ref ENUM_COMMON_ITEM_SUPPORT pSupportType) => pSupportType = Show;
-        void IHDDProtection.LaunchHDDProtection3DViewer() { }
+        void IHDDProtection.LaunchHDDProtection3DViewer() { AppendLog("Launch", "HDD protection 3D viewer"); }
         void IHDDProtection.GetHDDProtectionDefaultSupportType(ref ENUM_COMMON_ITEM_SUPPORT pSupportType) => pSupportType = Show;
         void IHDDProtection.GetTabHDDProtectionSupportType(ref ENUM_COMMON_ITEM_SUPPORT pSupportType) => pSupportType = Show;
         /// <summary>There is no service to check: it is reported normal.</summary>

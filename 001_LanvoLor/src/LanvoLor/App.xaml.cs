@@ -168,14 +168,14 @@ namespace LanvoLor
                 }
             }
             MainWindowViewModel.Instance.LoadTabItemsData();
-            // Loading the models turns Apply on; nothing is changed yet.
-            MainWindowViewModel.Instance.ApplyButtonEnable = false;
             // The lists were put into the models after the views were bound: bind them anew.
             foreach (BaseViewModel tab in MainWindowViewModel.Instance.TabViewModelItems)
             {
                 tab.TabContent.DataContext = null;
                 tab.TabContent.DataContext = tab;
             }
+            // Loading the models turns Apply on; nothing is changed yet.
+            MainWindowViewModel.Instance.ApplyButtonEnable = false;
 
             // 6. The first argument selects the tab whose launch name it is
             MainWindow mainWindow = new MainWindow();

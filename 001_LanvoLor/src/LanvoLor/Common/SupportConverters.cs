@@ -8,12 +8,17 @@ namespace LanvoLor.Common
 {
     /// <summary>
     /// A support state to Visibility: a hidden item or tab collapses, every other state shows.
+    /// A support state given as ConverterParameter is the only one that shows.
     /// </summary>
     public class SupportToVisibilityConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             ENUM_COMMON_ITEM_SUPPORT support = (ENUM_COMMON_ITEM_SUPPORT)value;
+            if (parameter is ENUM_COMMON_ITEM_SUPPORT)
+            {
+                return support.Equals(parameter) ? Visibility.Visible : Visibility.Collapsed;
+            }
             return (ENUM_COMMON_ITEM_SUPPORT.Support_Hide == support || ENUM_COMMON_ITEM_SUPPORT.Support_HideEx == support)
                 ? Visibility.Collapsed : Visibility.Visible;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Windows;
 using EltaLin;
 using LanvoLor.Base;
 using LanvoLor.Model;
@@ -242,17 +243,11 @@ namespace LanvoLor.DataAccess
         private List<SettingModel> InitCacheCapacityList(_THA_CACHE_INFO cacheInfo)
         {
             List<SettingModel> _list = new List<SettingModel>();
-            if (null == cacheInfo.ulComboBoxCacheCapaMBList)
-            {
-                return _list;
-            }
-            // The count is bounded by the fixed array size, so a bad count cannot read past it.
-            int _Count = (int)Math.Min(cacheInfo.ulComboBoxListCnt, (uint)cacheInfo.ulComboBoxCacheCapaMBList.Length);
-            for (int i = 0; i < _Count; i++)
+            for (int i = 0; i < cacheInfo.ulComboBoxListCnt; i++)
             {
                 _list.Add(new SettingModel()
                 {
-                    Text = string.Format("{0} MB", cacheInfo.ulComboBoxCacheCapaMBList[i]),
+                    Text = string.Format("{0} {1}", cacheInfo.ulComboBoxCacheCapaMBList[i], (string)Application.Current.FindResource("Unit_MB")),
                     Value = (int)cacheInfo.ulComboBoxCacheCapaMBList[i]
                 });
             }

@@ -98,6 +98,8 @@ namespace LanvoLor.DataAccess
                 // In user mode the tab is forced to show and no item is read from the service, so
                 // every item field keeps whatever the models already hold.
                 _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = (ENUM_COMMON_ITEM_SUPPORT)ENUM_COMMON_ITEM_SUPPORT.Support_Show;
+                _CurrentInfo.TabName = _DefaultInfo.TabName = LeftButtonName.Keyboard;
+                _CurrentInfo.TabLaunchName = _DefaultInfo.TabLaunchName = "/Keyboard";
 
                 return;
             }

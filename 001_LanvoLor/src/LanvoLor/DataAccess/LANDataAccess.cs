@@ -83,6 +83,7 @@ namespace LanvoLor.DataAccess
             if (App.IsUserMode)
             {
                 _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
+                _CurrentInfo.TabName = _DefaultInfo.TabName = LeftButtonName.LAN;
             }
             else
             {

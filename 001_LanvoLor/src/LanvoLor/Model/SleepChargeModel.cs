@@ -19,8 +19,8 @@ namespace LanvoLor.Model
         /// </summary>
         private int _ItemSleepChargeListValue = 0;
         /// <summary>
-        /// default of the enum is its zero member, so support depends on which member of the enum
-        /// is zero.
+        /// Starts at 0, which is no member of the enum (Support_Show is 1), so until support is
+        /// read the item shows greyed.
         /// </summary>
         private ENUM_COMMON_ITEM_SUPPORT _ItemSleepChargeSupport = default(ENUM_COMMON_ITEM_SUPPORT);
         private int _ItemSleepMusicValue = 0;

@@ -243,11 +243,12 @@ namespace LanvoLor.DataAccess
         private List<SettingModel> InitCacheCapacityList(_THA_CACHE_INFO cacheInfo)
         {
             List<SettingModel> _list = new List<SettingModel>();
+            string _Unit = (string)Application.Current.FindResource("Unit_MB");
             for (int i = 0; i < cacheInfo.ulComboBoxListCnt; i++)
             {
                 _list.Add(new SettingModel()
                 {
-                    Text = string.Format("{0} {1}", cacheInfo.ulComboBoxCacheCapaMBList[i], (string)Application.Current.FindResource("Unit_MB")),
+                    Text = string.Format("{0} {1}", cacheInfo.ulComboBoxCacheCapaMBList[i], _Unit),
                     Value = (int)cacheInfo.ulComboBoxCacheCapaMBList[i]
                 });
             }

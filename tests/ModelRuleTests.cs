@@ -1,3 +1,4 @@
+using System;
 using EltaLin;
 using LanvoLor.Model;
 using LanvoLor.ViewModel;
@@ -22,6 +23,18 @@ namespace Tests
 
             undock.ItemUndockSleepValue = 1;
             Assert.True(MainWindowViewModel.Instance.ApplyButtonEnable);
+        }
+
+        [Fact]
+        public void EachFunctionButtonTypeIsABitOfItsOwnInTheButtonMask()
+        {
+            int seen = 0;
+            foreach (ENUM_FUNCTION_BUTTON_TYPE type in Enum.GetValues<ENUM_FUNCTION_BUTTON_TYPE>())
+            {
+                int bit = (int)type;
+                Assert.True(0 == (bit & (bit - 1)) && 0 == (seen & bit), type.ToString());
+                seen |= bit;
+            }
         }
 
         [Fact]

@@ -185,10 +185,6 @@ namespace EltaLin
     /// </summary>
     public enum ENUM_FUNCTION_BUTTON_TYPE
     {
-        /// <summary>
-        /// Up to Programmable the values are single bits. The last three are not powers of two, so
-        /// they overlap other bits when combined with them.
-        /// </summary>
         Function_Button_UNKNOWN				= 0,
         Function_Button_CD_DVD				= 0x01,
         Function_Button_Camera				= 0x02,
@@ -202,9 +198,9 @@ namespace EltaLin
         Function_Button_Play_Pause			= 0x200,
         Function_Button_Illumination		= 0x400,
         Function_Button_Programmable		= 0x800,
-        Function_Button_MediaPlayer			= 5096,
-        Function_Button_3D					= 10192,
-        Function_Button_WPresentation		= 20384
+        Function_Button_MediaPlayer			= 0x1000,
+        Function_Button_3D					= 0x2000,
+        Function_Button_WPresentation		= 0x4000
     }
 
 

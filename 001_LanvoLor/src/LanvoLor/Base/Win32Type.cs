@@ -48,7 +48,7 @@ namespace LanvoLor.Base
         public static extern int LockSetForegroundWindow(uint uLockCode);
 
         [DllImport("user32.dll", EntryPoint = "AllowSetForegroundWindow")]
-        public static extern int AllowSetForegroundWindow(Int64 dwProcessId);
+        public static extern int AllowSetForegroundWindow(uint dwProcessId);
 
         [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
         public static extern int SetForegroundWindow(IntPtr hWnd);
@@ -195,10 +195,10 @@ namespace LanvoLor.Base
         [DllImport("Advapi32.dll", EntryPoint = "InitiateSystemShutdownEx")]
         public static extern bool InitiateSystemShutdownEx(string machineName,
             string szMessage,
-            Int64 iTimeOut,
+            uint iTimeOut,
             int bForceAppsClosed,
             int bRebootAfterShutdown,
-            Int64 dwReason
+            uint dwReason
            );
 
         /// <summary>
@@ -275,6 +275,9 @@ namespace LanvoLor.Base
 
         [DllImport("user32", EntryPoint = "GetDC")]
         public static extern IntPtr GetDC(IntPtr ptr);
+
+        [DllImport("user32", EntryPoint = "ReleaseDC")]
+        public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
 
         //win7系统下，能使窗口内容显示正常
         [DllImport("user32.dll", EntryPoint = "SetProcessDPIAware")]

@@ -231,25 +231,30 @@ namespace LanvoLor.DataAccess
                         {
                             enumDefaultAppTotlaList = new ENUM_FUNCTION_BUTTON_DEFAULT_APP[nDefaultAppCount];
                         }
-                        _ButtonSettingCOM.GetSOLVIMEXButtonType(ptrButtonDataList, nSolvimexButtonCount, enumDefaultAppTotlaList, ptrButtonDefaultAppList);
-
                         STRUCT_FUNCTION_BUTTON_INFO[] struButtonDataList = new STRUCT_FUNCTION_BUTTON_INFO[nSolvimexButtonCount];
                         STRUCT_FUNCTION_BUTTON_INFO[] struAppDataList = new STRUCT_FUNCTION_BUTTON_INFO[nSolvimexButtonCount];
-                        for (int i = 0; i < nSolvimexButtonCount; i++)
+                        try
                         {
-                            // Element i starts at i times the struct size from the block start.
-                            // For a 40-byte struct, element 2 starts at base + 80. ToInt64 keeps
-                            // the address whole on 64-bit processes.
-                            IntPtr ptrButtonTemp = new IntPtr(ptrButtonDataList.ToInt64() + Marshal.SizeOf(typeof(STRUCT_FUNCTION_BUTTON_INFO)) * i);
-                            struButtonDataList[i] = (STRUCT_FUNCTION_BUTTON_INFO)Marshal.PtrToStructure(ptrButtonTemp, typeof(STRUCT_FUNCTION_BUTTON_INFO));
+                            _ButtonSettingCOM.GetSOLVIMEXButtonType(ptrButtonDataList, nSolvimexButtonCount, enumDefaultAppTotlaList, ptrButtonDefaultAppList);
+                            for (int i = 0; i < nSolvimexButtonCount; i++)
+                            {
+                                // Element i starts at i times the struct size from the block start.
+                                // For a 40-byte struct, element 2 starts at base + 80. ToInt64 keeps
+                                // the address whole on 64-bit processes.
+                                IntPtr ptrButtonTemp = new IntPtr(ptrButtonDataList.ToInt64() + Marshal.SizeOf(typeof(STRUCT_FUNCTION_BUTTON_INFO)) * i);
+                                struButtonDataList[i] = (STRUCT_FUNCTION_BUTTON_INFO)Marshal.PtrToStructure(ptrButtonTemp, typeof(STRUCT_FUNCTION_BUTTON_INFO));
 
-                            IntPtr ptrDefaultAppTemp = new IntPtr(ptrButtonDefaultAppList.ToInt64() + Marshal.SizeOf(typeof(STRUCT_FUNCTION_BUTTON_INFO)) * i);
-                            struAppDataList[i] = (STRUCT_FUNCTION_BUTTON_INFO)Marshal.PtrToStructure(ptrDefaultAppTemp, typeof(STRUCT_FUNCTION_BUTTON_INFO));
+                                IntPtr ptrDefaultAppTemp = new IntPtr(ptrButtonDefaultAppList.ToInt64() + Marshal.SizeOf(typeof(STRUCT_FUNCTION_BUTTON_INFO)) * i);
+                                struAppDataList[i] = (STRUCT_FUNCTION_BUTTON_INFO)Marshal.PtrToStructure(ptrDefaultAppTemp, typeof(STRUCT_FUNCTION_BUTTON_INFO));
+                            }
                         }
-                        // The blocks are freed only after every element has been read out with
-                        // PtrToStructure. Reading them after this point would touch freed memory.
-                        Marshal.FreeHGlobal(ptrButtonDataList);
-                        Marshal.FreeHGlobal(ptrButtonDefaultAppList);
+                        finally
+                        {
+                            // The blocks are freed only after every element has been read out with
+                            // PtrToStructure, and also when the COM call or a read throws.
+                            Marshal.FreeHGlobal(ptrButtonDataList);
+                            Marshal.FreeHGlobal(ptrButtonDefaultAppList);
+                        }
 
                         // Cleared first, so calling ToGetData again does not append duplicate
                         // buttons.

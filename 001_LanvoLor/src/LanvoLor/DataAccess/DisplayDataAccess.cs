@@ -213,7 +213,8 @@ namespace LanvoLor.DataAccess
                 {
                     ENUM_DISPLAY_POWERON_TYPE _CurrentValue = ENUM_DISPLAY_POWERON_TYPE.Display_Default;
                     // 32 is the same marker set while loading. In that case the firmware receives
-                    // the external port value in place of the main value.
+                    // the external port value with the Display_External_Selected bit, as loading
+                    // reads it.
                     if (32 == _CurrentSettings.ItemPowerOnDisplayValue)
                     {
                         _CurrentValue = (ENUM_DISPLAY_POWERON_TYPE)
@@ -227,7 +228,8 @@ namespace LanvoLor.DataAccess
                     }
                     // Both fields of _CurrentInfo are updated only after this call succeeds, so
                     // the catch can restore the last stored pair.
-                    _DisplayCOM.SetDisplayPowerOnType(_CurrentValue);
+                    _DisplayCOM.SetDisplayPowerOnType(32 == _CurrentSettings.ItemPowerOnDisplayValue ?
+                        _CurrentValue | ENUM_DISPLAY_POWERON_TYPE.Display_External_Selected : _CurrentValue);
                     _CurrentInfo.ItemPowerOnDisplayValue = _CurrentSettings.ItemPowerOnDisplayValue;
                     _CurrentInfo.ItemPowerOnDisplayValueExternal = _CurrentSettings.ItemPowerOnDisplayValueExternal;
                     // The restart flag is only raised here, never cleared.
@@ -238,8 +240,8 @@ namespace LanvoLor.DataAccess
 
                     string _Value = null;
 
-                    // The switch is on the value actually sent. A value that matches no case
-                    // leaves _Value null when it is logged.
+                    // The switch is on the chosen value, the port for an external choice. A value
+                    // that matches no case leaves _Value null when it is logged.
                     switch (_CurrentValue)
                     {
                         case ENUM_DISPLAY_POWERON_TYPE.Display_Auto_Selected:

@@ -217,14 +217,15 @@ namespace LanvoLor.DataAccess
                     try
                     {
                         _LANCOM.SetBuiltInLANType((ENUM_COMMON_ITEM_ENABLE)currentLanModel.ItemBuiltInLANValue);
-                        // Turning built-in LAN off also turns wake-on-LAN off on the device. A
-                        // failure there is swallowed, so the built-in change still counts as
-                        // saved.
+                        // Turning built-in LAN off also turns wake-on-LAN off on the device, and
+                        // the cached wake-on-LAN value follows it. A failure there is swallowed,
+                        // so the built-in change still counts as saved.
                         if (currentLanModel.ItemBuiltInLANValue == 0)
                         {
                             try
                             {
                                 _LANCOM.SetWakeupOnLANType(ENUM_COMMON_ITEM_ENABLE.Item_Disable);
+                                _CurrentInfo.ItemWakeupOnLANValue = 0;
                             }
                             catch { }
                             OutputEventLog("LAN", "Wake-up on LAN", 0);

@@ -650,15 +650,14 @@ namespace LanvoLor.DataAccess
                     //Out Put Notification log
                     OutputEventLog("Sleep Utilities", "Notification", infoModelTemp.ItemSleepToastValue);
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // A failure here adds nothing to App.ExceptionList; it shows only in the false
-                    // return value.
                     infoModelTemp.ItemSleepToastValue = _CurrentInfo.ItemSleepToastValue;
                     if (bIsSuccess)
                     {
                         bIsSuccess = false;
                     }
+                    App.ExceptionList.Add(new SaveSettingsException("Sleep_Toast_Label", ex));
                 }
 
             }

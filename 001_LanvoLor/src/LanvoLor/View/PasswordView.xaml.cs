@@ -95,7 +95,9 @@ namespace LanvoLor.View
                 }
                 else if (!InputLanguageManager.Current.CurrentInputLanguage.Name.Equals("en-US"))
                 {
-                    _AddedKeyboardLayoutHandle = Win32Type.LoadKeyboardLayout("00000409", 1);
+                    // The handle is kept only where the constructor loaded en-US itself, so a
+                    // preinstalled en-US layout is not unloaded on closing.
+                    Win32Type.LoadKeyboardLayout("00000409", 1);
                     InputLanguageManager.Current.CurrentInputLanguage = _CultureEnglish;
                     // A key pressed under a non-English layout is dropped after switching, so no
                     // character from another layout reaches the password.
@@ -289,6 +291,7 @@ namespace LanvoLor.View
             Win32Type.SetProcessDPIAware();
             IntPtr hdc = Win32Type.GetDC(IntPtr.Zero);
             dDPI = Win32Type.GetDeviceCaps(hdc, LOGPIXELSX);
+            Win32Type.ReleaseDC(IntPtr.Zero, hdc);
             // 96 DPI is 100 %, so dDPI is 1.0 at 96, 1.25 at 120 and 1.5 at 144.
             dDPI = dDPI / 96;
             ZenveLia.LogHelper.Write("PWD:DPI = {0}", dDPI);
@@ -317,11 +320,10 @@ namespace LanvoLor.View
             double widthDiff = lastWorkArea.Width - currWorkArea.Width;
             double heightDiff = lastWorkArea.Height - currWorkArea.Height;
             double leftDiff = lastWorkArea.Left - currWorkArea.Left;
+            double topDiff = lastWorkArea.Top - currWorkArea.Top;
 
             // A shift of up to 1 px counts as no change, which absorbs the small gap noted above.
-            // Top is not compared, so a work area that moves only vertically is treated as
-            // unchanged.
-            if (Math.Abs(widthDiff) <= 1 && Math.Abs(heightDiff) <= 1 && Math.Abs(leftDiff) <= 1)
+            if (Math.Abs(widthDiff) <= 1 && Math.Abs(heightDiff) <= 1 && Math.Abs(leftDiff) <= 1 && Math.Abs(topDiff) <= 1)
             {
                 ret = false;
             }

@@ -279,6 +279,7 @@ namespace LanvoLor.View
             Win32Type.SetProcessDPIAware();
             IntPtr dc = Win32Type.GetDC(IntPtr.Zero);
             dDPI = Win32Type.GetDeviceCaps(dc, 88);
+            Win32Type.ReleaseDC(IntPtr.Zero, dc);
             dDPI /= 96;
 
             LogHelper.Write("MSG:DPI = {0}", dDPI);
@@ -294,13 +295,12 @@ namespace LanvoLor.View
         }
 
         /// <summary>
-        /// Returns true only when width, height or left moved by more than 1 px. Top is not
-        /// compared.
+        /// Returns true only when width, height, left or top moved by more than 1 px.
         /// </summary>
         private bool isWorkAreaChanged(System.Drawing.Rectangle lastWorkArea, System.Drawing.Rectangle currWorkArea)
         {
             bool bRet = false;
-            double dWidth = 0, dHeight = 0, dLeft = 0;
+            double dWidth = 0, dHeight = 0, dLeft = 0, dTop = 0;
 
             LogHelper.Write("MSG:isWorkAreaChanged():    Last Work Area : Width={0}, Height={1}, Left={2}, Top={3}", lastWorkArea.Width, lastWorkArea.Height, lastWorkArea.Left, lastWorkArea.Top);
             LogHelper.Write("MSG:isWorkAreaChanged(): Current Work Area : Width={0}, Height={1}, Left={2}, Top={3}", currWorkArea.Width, currWorkArea.Height, currWorkArea.Left, currWorkArea.Top);
@@ -308,8 +308,9 @@ namespace LanvoLor.View
             dWidth = lastWorkArea.Width - currWorkArea.Width;
             dHeight = lastWorkArea.Height - currWorkArea.Height;
             dLeft = lastWorkArea.Left - currWorkArea.Left;
+            dTop = lastWorkArea.Top - currWorkArea.Top;
 
-            if ((Math.Abs(dWidth) <= 1) && (Math.Abs(dHeight) <= 1) && (Math.Abs(dLeft) <= 1))
+            if ((Math.Abs(dWidth) <= 1) && (Math.Abs(dHeight) <= 1) && (Math.Abs(dLeft) <= 1) && (Math.Abs(dTop) <= 1))
             {
                 bRet = false;
             }

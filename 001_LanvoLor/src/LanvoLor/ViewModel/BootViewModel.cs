@@ -69,7 +69,8 @@ namespace LanvoLor.ViewModel
                         {
                             // Work on a copy so the swap happens off the bound collection; the
                             // bound list is then cleared and refilled, which keeps the collection
-                            // instance the view is bound to.
+                            // instance the view is bound to. The two moved entries are new items,
+                            // so their new Index does not reach the items the data access holds.
                             var itemList = new List<SettingModel>();
                             itemList.AddRange(InfoModel.ItemBootPriorityList);
                             // The selected item is found by Value, so two entries sharing a Value
@@ -89,9 +90,9 @@ namespace LanvoLor.ViewModel
                                 //元の一つ目の項目の「Index」を変数に保存する。
                                 int indexTemp = itemList[selectIndex - 1].Index;
                                 //元の一つ目の項目を保存する。
-                                itemList[selectIndex] = itemList[selectIndex - 1];
+                                itemList[selectIndex] = new SettingModel { Text = itemList[selectIndex - 1].Text, Value = itemList[selectIndex - 1].Value };
                                 //選択された項目を一つ目にする項目を保存する。
-                                itemList[selectIndex - 1] = item;
+                                itemList[selectIndex - 1] = new SettingModel { Text = item.Text, Value = item.Value };
                                 //選択された項目の「Index」を一つ目の項目の「Index」に変更する。
                                 itemList[selectIndex].Index = item.Index;
                                 //A.2.3 操作する前の一つ目の項目の「Index」に変更する。
@@ -160,9 +161,9 @@ namespace LanvoLor.ViewModel
                                 //元の一つ目の項目の「Index」を変数に保存する。
                                 int indexTemp = itemList[selectIndex + 1].Index;
                                 //元の一つ目の項目を保存する。
-                                itemList[selectIndex] = itemList[selectIndex + 1];
+                                itemList[selectIndex] = new SettingModel { Text = itemList[selectIndex + 1].Text, Value = itemList[selectIndex + 1].Value };
                                 //選択された項目を一つ目にする項目を保存する。
-                                itemList[selectIndex + 1] = item;
+                                itemList[selectIndex + 1] = new SettingModel { Text = item.Text, Value = item.Value };
                                 //選択された項目の「Index」を一つ目の項目の「Index」に変更する。
                                 itemList[selectIndex].Index = item.Index;
                                 //A.2.3 操作する前の一つ目の項目の「Index」に変更する。

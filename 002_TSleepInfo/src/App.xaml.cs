@@ -121,7 +121,10 @@ namespace TSleepInfo
                     {
                         // On failure dict stays null, so the existing resources are kept
                         // untouched.
-                        dict = System.Windows.Markup.XamlReader.Load(new FileStream(strLangPath, FileMode.Open, FileAccess.Read)) as ResourceDictionary;
+                        using (FileStream stream = new FileStream(strLangPath, FileMode.Open, FileAccess.Read))
+                        {
+                            dict = System.Windows.Markup.XamlReader.Load(stream) as ResourceDictionary;
+                        }
                         ZenveLia.LogHelper.Write("Load language file successfully:" + strLangPath, new object[0]);
                     }
                     catch (Exception x)

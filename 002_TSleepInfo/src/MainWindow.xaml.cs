@@ -319,15 +319,19 @@ namespace TSleepInfo
         {
 	        try
             {
-                // The try wraps the whole loop, so the first process that cannot be read or killed
-                // stops the search for the rest.
+                // A process that exits or cannot be read during the search is skipped, so the
+                // search goes on to the rest.
                 Process[] processes = Process.GetProcesses();
                 foreach (Process process in processes)
                 {
-                    // もし実行されているProcessの名前がTSleepSrvと同じであればkill
-                    if (process.ProcessName.Equals("TSleepSrv"))
+                    try
                     {
-                        process.Kill();
+                        // もし実行されているProcessの名前がTSleepSrvと同じであればkill
+                        if (process.ProcessName.Equals("TSleepSrv"))
+                        {
+                            process.Kill();
+                        }
+                    } catch (Exception) {
                     }
                 }
 	        } catch (Exception) {
@@ -353,10 +357,9 @@ namespace TSleepInfo
             vDevMode.dmSize = (short)System.Runtime.InteropServices.Marshal.SizeOf(typeof(Win32.DEVMODE));
             Win32.EnumDisplaySettings(null, ENUM_CURRENT_SETTINGS, ref vDevMode);
 
-            // This gives physical pixels per device-independent unit across the work area. For
-            // example, 1920 px over a 1536-wide work area gives 1.25. A taskbar docked at the side
-            // narrows the work area and changes the ratio.
-            App.dDpi = vDevMode.dmPelsWidth / (double)SystemParameters.WorkArea.Width;
+            // This gives physical pixels per device-independent unit across the whole screen. For
+            // example, 1920 px over a 1536-wide screen gives 1.25, wherever the taskbar is docked.
+            App.dDpi = vDevMode.dmPelsWidth / (double)SystemParameters.PrimaryScreenWidth;
 
             int displayX = vDevMode.dmPelsWidth;
             int displayY = vDevMode.dmPelsHeight;

@@ -213,10 +213,10 @@ namespace TSleepInfo
             Win32.DEVMODE vDevMode = new Win32.DEVMODE();
             vDevMode.dmSize = (short)System.Runtime.InteropServices.Marshal.SizeOf(typeof(Win32.DEVMODE));
             Win32.EnumDisplaySettings(null, ENUM_CURRENT_SETTINGS, ref vDevMode); 
-            // Scale factor is the pixel width of the display divided by the work-area width in WPF
+            // Scale factor is the pixel width of the display divided by the screen width in WPF
             // units, e.g. 1920 / 1280 = 1.5. It is stored on App and reused by
             // UpdateWindowsPosition.
-            App.dDpi = vDevMode.dmPelsWidth / (double)SystemParameters.WorkArea.Width * 1;
+            App.dDpi = vDevMode.dmPelsWidth / (double)SystemParameters.PrimaryScreenWidth * 1;
             int screenWidth = vDevMode.dmPelsWidth;
             int screenHeight = vDevMode.dmPelsHeight;
             bool IsWBigger = Width * App.dDpi > screenWidth;

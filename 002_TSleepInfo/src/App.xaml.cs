@@ -125,11 +125,11 @@ namespace TSleepInfo
                         {
                             dict = System.Windows.Markup.XamlReader.Load(stream) as ResourceDictionary;
                         }
-                        ZenveLia.LogHelper.Write("Load language file successfully:" + strLangPath, new object[0]);
+                        ZenveLia.LogHelper.Write("Load language file successfully:" + strLangPath);
                     }
-                    catch (Exception x)
+                    catch (Exception ex)
                     {
-                        ZenveLia.LogHelper.Write("Load language file failed:" + strLangPath + "  " + x.ToString(), new object[0]);
+                        ZenveLia.LogHelper.Write("Load language file failed:" + strLangPath + "  " + ex.ToString());
                     }
                     if (null != dict)
                     {
@@ -146,14 +146,14 @@ namespace TSleepInfo
                 }
                 else
                 {
-                    ZenveLia.LogHelper.Write("LoadString failed", new object[0]);
+                    ZenveLia.LogHelper.Write("LoadString failed");
                 }
                 // Released as soon as the string is read; nothing else uses the library handle.
                 FreeLibrary(hLib);
             }
             else
             {
-                ZenveLia.LogHelper.Write("LoadLibrary GardavanMUILang.dll failed", new object[0]);
+                ZenveLia.LogHelper.Write("LoadLibrary GardavanMUILang.dll failed");
             }
         }
     }

@@ -9,21 +9,16 @@ namespace TSleepInfo
         /// </summary>
         public static bool? MessageBoxShow(string strMessage, MsgBoxButtonType btnType, MsgBoxImageType imageType, System.Windows.Window owner)
         {
-            // The initial false is always overwritten by ShowDialog.
-            bool ? result = false;
             // An explicit owner replaces the main window that the constructor may already have
             // assigned.
             var tssMsgWindow = new TSSMessageBox(strMessage, btnType, imageType) { Owner = owner };
-            result = tssMsgWindow.ShowDialog ();
-            return result;
+            return tssMsgWindow.ShowDialog ();
         }
 
         public static bool? MessageBoxShow(string strMessage, MsgBoxButtonType btnType, MsgBoxImageType imageType)
         {
-            bool? result = false;
             TSSMessageBox tssMsgWindow = new TSSMessageBox(strMessage, btnType, imageType);
-            result = tssMsgWindow.ShowDialog();
-            return result;
+            return tssMsgWindow.ShowDialog();
         }
         public static bool? MessageBoxShow(string strMessage, MsgBoxButtonType btnType)
         {

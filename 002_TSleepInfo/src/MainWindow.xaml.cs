@@ -103,7 +103,7 @@ namespace TSleepInfo
 
 		            // The Set up now handler is attached only in setup mode. The button declares
 		            // no Click handler of its own.
-		            this.btnSetupNow.Click += delegate(object e, RoutedEventArgs o)
+		            this.btnSetupNow.Click += delegate(object sender, RoutedEventArgs e)
                     {
 			            SetRegSetting();
 			            // The settings tool is expected in the same folder as this executable. If
@@ -117,7 +117,7 @@ namespace TSleepInfo
 
                         // A checked box stops the running service right away, as well as recording
                         // the choice in the registry.
-                        if (checkBox_DontShow.IsChecked.HasValue && checkBox_DontShow.IsChecked.GetValueOrDefault(true))
+                        if (checkBox_DontShow.IsChecked == true)
                         {
                             CloseService();
                         }
@@ -133,10 +133,10 @@ namespace TSleepInfo
 
                     btnOk.Focus();
 
-                    this.btnOk.Click += delegate(object e, RoutedEventArgs o)
+                    this.btnOk.Click += delegate(object sender, RoutedEventArgs e)
                     {
 			            SetRegSetting();
-                        if (checkBox_DontShow.IsChecked.HasValue && checkBox_DontShow.IsChecked.GetValueOrDefault(true))
+                        if (checkBox_DontShow.IsChecked == true)
                         {
 				            CloseService();
 			            }
@@ -152,10 +152,10 @@ namespace TSleepInfo
 
                 btnOk.Focus();
 
-                this.btnOk.Click += delegate(object e, RoutedEventArgs o)
+                this.btnOk.Click += delegate(object sender, RoutedEventArgs e)
                 {
 			        SetRegSetting();
-                    if (checkBox_DontShow.IsChecked.HasValue && checkBox_DontShow.IsChecked.GetValueOrDefault(true))
+                    if (checkBox_DontShow.IsChecked == true)
                     {
 				        CloseService();
 			        }
@@ -181,16 +181,16 @@ namespace TSleepInfo
         {
             switch (msg)
             {
-                case 0x7E:		// WM_DISPLAYCHANGE : 解像度を含むディスプレイ設定が変更されたことを知らせるメッセージ
+                case (int)Win32.WM_DISPLAYCHANGE:		// 解像度を含むディスプレイ設定が変更されたことを知らせるメッセージ
                     // The update is posted, not called, so it runs after the current message has
                     // been handled.
-                    Win32.PostMessage(Process.GetCurrentProcess().MainWindowHandle, (int)ZenveLia.WindowMessage.WM_TOSCOM_UPDATESCREEN, (IntPtr)0, (IntPtr)0);
+                    Win32.PostMessage(Process.GetCurrentProcess().MainWindowHandle, (int)ZenveLia.WindowMessage.WM_TOSCOM_UPDATESCREEN, IntPtr.Zero, IntPtr.Zero);
                     handled = true;
                     break;
             	// A settings change seen while minimized is remembered, so the next system command
             	// (such as restore) posts one more update once the window can lay out again.
-            	case 0x1A:		// WM_SETTINGCHANGE
-                    Win32.PostMessage(Process.GetCurrentProcess().MainWindowHandle, (int)ZenveLia.WindowMessage.WM_TOSCOM_UPDATESCREEN, (IntPtr)0, (IntPtr)0);
+            	case (int)Win32.WM_SETTINGCHANGE:
+                    Win32.PostMessage(Process.GetCurrentProcess().MainWindowHandle, (int)ZenveLia.WindowMessage.WM_TOSCOM_UPDATESCREEN, IntPtr.Zero, IntPtr.Zero);
 
                     if (this.WindowState == System.Windows.WindowState.Minimized)
                     {
@@ -201,10 +201,10 @@ namespace TSleepInfo
                     break;
                 // handled stays false here, so default processing of the system command still
                 // runs. The flag is cleared on any system command, whether or not it was set.
-                case 0x112:     // WM_SYSCOMMAND
+                case (int)Win32.WM_SYSCOMMAND:
                     if (settinghaschange == true)
                     {
-                        Win32.PostMessage(Process.GetCurrentProcess().MainWindowHandle, (int)ZenveLia.WindowMessage.WM_TOSCOM_UPDATESCREEN, (IntPtr)0, (IntPtr)0);
+                        Win32.PostMessage(Process.GetCurrentProcess().MainWindowHandle, (int)ZenveLia.WindowMessage.WM_TOSCOM_UPDATESCREEN, IntPtr.Zero, IntPtr.Zero);
                     }
                     settinghaschange = false;
                     break;
@@ -254,10 +254,10 @@ namespace TSleepInfo
             {
                 // The key is opened writable and created if absent, so the value lookup below
                 // always has a key to read.
-                key = Registry.CurrentUser.OpenSubKey(strSleepRegKey.ToString(), true);
+                key = Registry.CurrentUser.OpenSubKey(strSleepRegKey, true);
                 if (key == null)
                 {
-                    key = Registry.CurrentUser.CreateSubKey(strSleepRegKey.ToString(),
+                    key = Registry.CurrentUser.CreateSubKey(strSleepRegKey,
             	                    RegistryKeyPermissionCheck.ReadWriteSubTree);
                 }
 
@@ -282,29 +282,29 @@ namespace TSleepInfo
 
         private void SetRegSetting()
         {
-            Int64 lreg_alarm_checked = 0;
+            Int64 lreg_dontshow_checked = 0;
             RegistryKey key = null;
 
             if( checkBox_DontShow.IsChecked.GetValueOrDefault(false) )
             {
-		        lreg_alarm_checked = 1;
+		        lreg_dontshow_checked = 1;
 	        }
             else
             {
-		        lreg_alarm_checked = 0;
+		        lreg_dontshow_checked = 0;
 	        }
 
 	        try {
-                key = Registry.CurrentUser.OpenSubKey(strSleepRegKey.ToString(), true);
+                key = Registry.CurrentUser.OpenSubKey(strSleepRegKey, true);
                 if (key == null)
                 {
-                    key = Registry.CurrentUser.CreateSubKey(strSleepRegKey.ToString(),
+                    key = Registry.CurrentUser.CreateSubKey(strSleepRegKey,
             	                    RegistryKeyPermissionCheck.ReadWriteSubTree);
                 }
 
                 // Both values always hold the same flag, taken from the one check box.
-                key.SetValue("DontRunSrv", lreg_alarm_checked, RegistryValueKind.DWord);
-                key.SetValue("DontShowInfo", lreg_alarm_checked, RegistryValueKind.DWord);
+                key.SetValue("DontRunSrv", lreg_dontshow_checked, RegistryValueKind.DWord);
+                key.SetValue("DontShowInfo", lreg_dontshow_checked, RegistryValueKind.DWord);
 
                 key.Close();
 
@@ -359,7 +359,7 @@ namespace TSleepInfo
 
             // This gives physical pixels per device-independent unit across the whole screen. For
             // example, 1920 px over a 1536-wide screen gives 1.25, wherever the taskbar is docked.
-            App.dDpi = vDevMode.dmPelsWidth / (double)SystemParameters.PrimaryScreenWidth;
+            App.dDpi = vDevMode.dmPelsWidth / SystemParameters.PrimaryScreenWidth;
 
             int displayX = vDevMode.dmPelsWidth;
             int displayY = vDevMode.dmPelsHeight;

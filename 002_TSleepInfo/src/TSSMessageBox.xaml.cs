@@ -43,18 +43,18 @@ namespace TSleepInfo
          
             // The transparent strip across the title row stands in for a caption bar, because
             // WindowStyle is None.
-            MoveFlag.MouseLeftButtonDown += (e, o) =>
+            MoveFlag.MouseLeftButtonDown += (sender, e) =>
             {
                 try
                 {
                     // DragMove throws InvalidOperationException unless the left button is still
                     // down; that case is logged and the press is left unhandled.
                     this.DragMove();
-                    o.Handled = true;
+                    e.Handled = true;
                 }
                 catch (System.InvalidOperationException)
                 {
-                    LogHelper.Write("InvalidOperationException from DragMove in TSleepInfo.TSSMessageBox.", new object[0]);
+                    LogHelper.Write("InvalidOperationException from DragMove in TSleepInfo.TSSMessageBox.");
                 }
 
             };
@@ -65,7 +65,7 @@ namespace TSleepInfo
             AddHandler(UIElement.TouchEnterEvent, new EventHandler<System.Windows.Input.TouchEventArgs>(MainWindow_TouchDown));
             AddHandler(UIElement.TouchMoveEvent, new EventHandler<System.Windows.Input.TouchEventArgs>(MainWindow_TouchDown));
 
-            btnClose.Click += (e, o) =>
+            btnClose.Click += (sender, e) =>
             {
                 // The close button always answers false, the same as No.
                 this.DialogResult = false;
@@ -83,20 +83,20 @@ namespace TSleepInfo
                     btnNo.Visibility = System.Windows.Visibility.Hidden;
                     btnOk.Visibility = System.Windows.Visibility.Visible;
                     btnOk.Focus();
-                    btnOk.Click += (e, o) => this.DialogResult = true;
+                    btnOk.Click += (sender, e) => this.DialogResult = true;
                     break;
                 case MsgBoxButtonType.IsYesNoBtn:
                     btnYes.Visibility = System.Windows.Visibility.Visible;
                     btnNo.Visibility = System.Windows.Visibility.Visible;
                     btnOk.Visibility = System.Windows.Visibility.Hidden;
                     btnYes.Focus();
-                    btnNo.Click += (e, o) => this.DialogResult = false;
-                    btnYes.Click += (e, o) => this.DialogResult = true;
+                    btnNo.Click += (sender, e) => this.DialogResult = false;
+                    btnYes.Click += (sender, e) => this.DialogResult = true;
                     break;
                 // Any other value keeps the XAML visibility of all three buttons and wires only
                 // OK.
                 default:
-                    btnOk.Click += (e, o) => this.DialogResult = true;
+                    btnOk.Click += (sender, e) => this.DialogResult = true;
                     btnOk.Focus();
                     break;
             }
@@ -186,7 +186,7 @@ namespace TSleepInfo
                         {
                             // Posted to the process main window, not to this dialog, so the main
                             // window re-centres itself after restore.
-                            Win32.PostMessage(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle, (uint)Win32.WM_DISPLAYCHANGE, 0, 0);
+                            Win32.PostMessage(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle, Win32.WM_DISPLAYCHANGE, 0, 0);
                         }
                         settinghaschange = false;
                     }
@@ -199,10 +199,10 @@ namespace TSleepInfo
         protected override void OnSourceInitialized(EventArgs e)
         {
             base.OnSourceInitialized(e);
-            HwndSource mainWindow = PresentationSource.FromVisual(this) as HwndSource;
+            HwndSource source = PresentationSource.FromVisual(this) as HwndSource;
             // The hook can only be added here, once the HWND exists; before this FromVisual
             // returns null.
-            mainWindow.AddHook(WndProc);
+            source.AddHook(WndProc);
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -216,7 +216,7 @@ namespace TSleepInfo
             // Scale factor is the pixel width of the display divided by the screen width in WPF
             // units, e.g. 1920 / 1280 = 1.5. It is stored on App and reused by
             // UpdateWindowsPosition.
-            App.dDpi = vDevMode.dmPelsWidth / (double)SystemParameters.PrimaryScreenWidth * 1;
+            App.dDpi = vDevMode.dmPelsWidth / SystemParameters.PrimaryScreenWidth;
             int screenWidth = vDevMode.dmPelsWidth;
             int screenHeight = vDevMode.dmPelsHeight;
             bool IsWBigger = Width * App.dDpi > screenWidth;

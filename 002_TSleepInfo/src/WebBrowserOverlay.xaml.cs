@@ -24,7 +24,7 @@ namespace TSleepInfo
 			owner = System.Windows.Window.GetWindow(placementTarget);
 
 			// オーナーウィンドウの位置が変わったら、本ウィンドウの位置を変更する。
-			owner.LocationChanged += (object e, EventArgs o) =>
+			owner.LocationChanged += (object sender, EventArgs e) =>
 			{
 				// Moves of a hidden owner are ignored.
 				if (owner.IsVisible)
@@ -34,7 +34,7 @@ namespace TSleepInfo
 			};
 			
 			// 配置先要素のサイズが変わったら、本ウィンドウのサイズを変更する。
-			_placementTarget.SizeChanged += (object e, System.Windows.SizeChangedEventArgs o) =>
+			_placementTarget.SizeChanged += (object sender, System.Windows.SizeChangedEventArgs e) =>
 			{
 				OnSizeLocationChanged();
 			};
@@ -52,7 +52,7 @@ namespace TSleepInfo
 				// 呼び出し元のウィンドウが非表示なので、呼び出し元のウィンドウとの親子関係はまだ結ばない。
 				// 呼び出しウィンドウが可視化されたら、親子関係を結ぶ。
 				// 尚、可視化されない場合、本ウィンドウは表示されない。
-				owner.IsVisibleChanged += (object e, DependencyPropertyChangedEventArgs o) =>
+				owner.IsVisibleChanged += (object sender, DependencyPropertyChangedEventArgs e) =>
 				{
 					if (owner.IsVisible)
 					{

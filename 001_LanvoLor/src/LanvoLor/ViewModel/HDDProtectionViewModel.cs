@@ -86,11 +86,9 @@ namespace LanvoLor.ViewModel
 
             if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != InfoModel.TabSupportType)
             {
-                string tab = InfoModel.TabName = HDDProtectionDataAccess.Instance.CurrentInfo.TabName;
-                TabName = tab;
+                TabName = InfoModel.TabName = HDDProtectionDataAccess.Instance.CurrentInfo.TabName;
 
-                tab = InfoModel.TabLaunchName = HDDProtectionDataAccess.Instance.CurrentInfo.TabLaunchName;
-                TabLaunchName = tab;
+                TabLaunchName = InfoModel.TabLaunchName = HDDProtectionDataAccess.Instance.CurrentInfo.TabLaunchName;
 
                 InfoModel.ItemHDDProtectionSupport = HDDProtectionDataAccess.Instance.CurrentInfo.ItemHDDProtectionSupport;
                 // A hidden item's value is not read, so its value in InfoModel is left as it was,

@@ -67,11 +67,9 @@ namespace LanvoLor.ViewModel
 
             if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != InfoModel.TabSupportType)
             {
-                string tab = InfoModel.TabName = KeyboardDataAccess.Instance.CurrentInfo.TabName;
-                TabName = tab;
+                TabName = InfoModel.TabName = KeyboardDataAccess.Instance.CurrentInfo.TabName;
 
-                tab = InfoModel.TabLaunchName = KeyboardDataAccess.Instance.CurrentInfo.TabLaunchName;
-                TabLaunchName = tab;
+                TabLaunchName = InfoModel.TabLaunchName = KeyboardDataAccess.Instance.CurrentInfo.TabLaunchName;
 
                 InfoModel.ItemKBBControlSupport = KeyboardDataAccess.Instance.CurrentInfo.ItemKBBControlSupport;
                 if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != InfoModel.ItemKBBControlSupport)

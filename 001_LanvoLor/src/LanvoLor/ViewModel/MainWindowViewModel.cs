@@ -216,7 +216,6 @@ namespace LanvoLor.ViewModel
         public void LoadTabItemsData()
         {
             LogHelper.WriteWithMethod("Enter");
-            Exception exp;
             // In this mode only the General and function key tabs are offered.
             if (App.bIsOnlyTFK)
             {
@@ -231,9 +230,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
                 
 
@@ -247,9 +245,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
             }
             else
@@ -265,9 +262,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -280,9 +276,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -295,9 +290,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -310,9 +304,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -325,9 +318,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -340,9 +332,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -355,9 +346,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -370,9 +360,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -385,9 +374,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -400,9 +388,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -415,9 +402,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -430,9 +416,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -445,9 +430,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -460,9 +444,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -475,9 +458,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -492,9 +474,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
 
                 try
@@ -512,9 +493,8 @@ namespace LanvoLor.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    exp = ex;
-                    LogHelper.WriteException(exp);
-                    // ignore exp
+                    LogHelper.WriteException(ex);
+                    // ignore ex
                 }
                 
             }
@@ -561,7 +541,7 @@ namespace LanvoLor.ViewModel
         private void RebootSystem()
         {
             // reboot by window cmd
-            Process p = Process.Start(new ProcessStartInfo("C:\\Windows\\System32\\shutdown.exe", "/r /t 0")
+            Process.Start(new ProcessStartInfo("C:\\Windows\\System32\\shutdown.exe", "/r /t 0")
             {
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,

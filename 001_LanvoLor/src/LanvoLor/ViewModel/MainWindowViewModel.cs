@@ -512,12 +512,12 @@ namespace LanvoLor.ViewModel
         {
             try
             {
-                bool? Show;
+                bool? answer;
 
-                Show = MessageBoxDlg.Show(App.Current.FindResource("Message_Need_Reboot").ToString()
+                answer = MessageBoxDlg.Show(App.Current.FindResource("Message_Need_Reboot").ToString()
                             , MsgBoxButtonType.IsYesNoBtn, MsgBoxImageType.Question);
 
-                if (Show.GetValueOrDefault() && Show.HasValue)
+                if (answer.GetValueOrDefault() && answer.HasValue)
                 {
                     // set flag to restart error
                     App.IsNeedRestart = false;

@@ -302,9 +302,9 @@ namespace LanvoLor.Model
             // keys must exist.
             switch ((UInt32)value)
             {
-                case 0:
+                case (UInt32)ENUM_PANEL_OPEN_POWER_ON_TYPE.BOOT_Power_On_Before_2014:
                     return (String)Application.Current.FindResource("Boot_Panel_Open_Des");
-                case 1:
+                case (UInt32)ENUM_PANEL_OPEN_POWER_ON_TYPE.BOOT_Power_On_New_2014_Spec:
                     return (String)Application.Current.FindResource("Boot_Panel_Open_Des_2014");
                 default:
                     return (String)Application.Current.FindResource("Boot_Panel_Open_Des");

@@ -642,13 +642,13 @@ namespace LanvoLor.Model
         {
             switch (level)
             {
-                case 0:
+                case (int)ENUM_HDD_PROTECTION_DETECTION_LEVEL.HDD_Protection_Level_Off:
                     return _strDetectionLevelClosed;
-                case 1:
+                case (int)ENUM_HDD_PROTECTION_DETECTION_LEVEL.HDD_Protection_Level_One:
                     return _strDetectionLevelOne;
-                case 2:
+                case (int)ENUM_HDD_PROTECTION_DETECTION_LEVEL.HDD_Protection_Level_Two:
                     return _strDetectionLevelTwo;
-                case 3:
+                case (int)ENUM_HDD_PROTECTION_DETECTION_LEVEL.HDD_Protection_Level_Three:
                     return _strDetectionLevelThree;
             }
             // Reached for every level outside 0 to 3, so an unknown level shows a blank label

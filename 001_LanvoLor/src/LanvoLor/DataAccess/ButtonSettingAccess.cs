@@ -261,7 +261,7 @@ namespace LanvoLor.DataAccess
                         _CurrentInfo.ItemSOLVIMEXButtonList.Clear();
                         _DefaultInfo.ItemSOLVIMEXButtonList.Clear();
 
-                        System.Windows.Application appTemp = System.Windows.Application.Current as System.Windows.Application;
+                        System.Windows.Application appTemp = System.Windows.Application.Current;
                         for (int i = 0; i < struButtonDataList.Length; i++)
                         {
                             SOLVIMEXButtonModel buttonData = new SOLVIMEXButtonModel();

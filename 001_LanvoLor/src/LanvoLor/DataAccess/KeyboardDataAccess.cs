@@ -97,7 +97,7 @@ namespace LanvoLor.DataAccess
             {
                 // In user mode the tab is forced to show and no item is read from the service, so
                 // every item field keeps whatever the models already hold.
-                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = (ENUM_COMMON_ITEM_SUPPORT)ENUM_COMMON_ITEM_SUPPORT.Support_Show;
+                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Show;
                 _CurrentInfo.TabName = _DefaultInfo.TabName = LeftButtonName.Keyboard;
                 _CurrentInfo.TabLaunchName = _DefaultInfo.TabLaunchName = "/Keyboard";
 
@@ -123,7 +123,7 @@ namespace LanvoLor.DataAccess
             {
                 // If the support query fails, the tab is shown, not hidden, so the page is still
                 // reachable.
-                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = (ENUM_COMMON_ITEM_SUPPORT)ENUM_COMMON_ITEM_SUPPORT.Support_Show;
+                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Show;
             }
 
             // If not support the tab's items, return immediately.
@@ -171,7 +171,7 @@ namespace LanvoLor.DataAccess
             {
                 // On failure the item is shown without fresh values, so it keeps the values it
                 // already had and becomes eligible for saving.
-                _DefaultInfo.ItemWakeupOnKeyboardSupport = _CurrentInfo.ItemWakeupOnKeyboardSupport = (ENUM_COMMON_ITEM_SUPPORT)ENUM_COMMON_ITEM_SUPPORT.Support_Show;
+                _DefaultInfo.ItemWakeupOnKeyboardSupport = _CurrentInfo.ItemWakeupOnKeyboardSupport = ENUM_COMMON_ITEM_SUPPORT.Support_Show;
             }
 
             
@@ -193,7 +193,7 @@ namespace LanvoLor.DataAccess
             }
             catch (Exception)
             {
-                _DefaultInfo.ItemKeyboardBatterySupport = _CurrentInfo.ItemKeyboardBatterySupport = (ENUM_COMMON_ITEM_SUPPORT)ENUM_COMMON_ITEM_SUPPORT.Support_Show;
+                _DefaultInfo.ItemKeyboardBatterySupport = _CurrentInfo.ItemKeyboardBatterySupport = ENUM_COMMON_ITEM_SUPPORT.Support_Show;
             }
 
             // Item3: Keyboard Dock Station
@@ -216,7 +216,7 @@ namespace LanvoLor.DataAccess
             }
             catch (Exception)
             {
-                _DefaultInfo.ItemKeyboardDockStationSupport = _CurrentInfo.ItemKeyboardDockStationSupport = (ENUM_COMMON_ITEM_SUPPORT)ENUM_COMMON_ITEM_SUPPORT.Support_Show;
+                _DefaultInfo.ItemKeyboardDockStationSupport = _CurrentInfo.ItemKeyboardDockStationSupport = ENUM_COMMON_ITEM_SUPPORT.Support_Show;
             }
 
             // Item4: Keyboard Backlight Brightness Control
@@ -249,7 +249,7 @@ namespace LanvoLor.DataAccess
             }
             catch (Exception)
             {
-                _DefaultInfo.ItemKBBControlSupport = _CurrentInfo.ItemKBBControlSupport = (ENUM_COMMON_ITEM_SUPPORT)ENUM_COMMON_ITEM_SUPPORT.Support_Show; 
+                _DefaultInfo.ItemKBBControlSupport = _CurrentInfo.ItemKBBControlSupport = ENUM_COMMON_ITEM_SUPPORT.Support_Show; 
             }         
 
             // If NO item is supported, the tab will NOT be supported.
@@ -260,7 +260,7 @@ namespace LanvoLor.DataAccess
             {
                 // The tab is hidden only when all four items report hidden; a failed read counts
                 // as shown and keeps the tab visible.
-                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = (ENUM_COMMON_ITEM_SUPPORT)ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
+                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
             }
 
             #endregion

@@ -119,7 +119,6 @@ namespace LanvoLor.DataAccess
 
                 //设置各个子项的数据
                 STRUCT_COMMON_ITEM_INFOR infor = new STRUCT_COMMON_ITEM_INFOR();
-                EnumTrueFalse enumFS;
 
                 //esata
                 try
@@ -134,8 +133,7 @@ namespace LanvoLor.DataAccess
                         _CurrentInfo.ItemESATAValue = (int)infor.CurrentSetting.SATAeSATAType;
                         _DefaultInfo.ItemESATAValue = (int)infor.DefaultSetting.SATAeSATAType;
                         //Reboot
-                        enumFS = (EnumTrueFalse)infor.bNeedReboot;
-                        _CurrentInfo.ItemESATAReboot = _DefaultInfo.ItemESATAReboot = enumFS;
+                        _CurrentInfo.ItemESATAReboot = _DefaultInfo.ItemESATAReboot = (EnumTrueFalse)infor.bNeedReboot;
                     }
                 }
                 catch
@@ -154,8 +152,7 @@ namespace LanvoLor.DataAccess
                         _CurrentInfo.ItemSATAInterfaceValue = (int)infor.CurrentSetting.SATAInterfaceSettingType;
                         _DefaultInfo.ItemSATAInterfaceValue = (int)infor.DefaultSetting.SATAInterfaceSettingType;
                         //Reboot
-                        enumFS = (EnumTrueFalse)infor.bNeedReboot;
-                        _CurrentInfo.ItemSATAInterfaceReboot = _DefaultInfo.ItemSATAInterfaceReboot = enumFS;
+                        _CurrentInfo.ItemSATAInterfaceReboot = _DefaultInfo.ItemSATAInterfaceReboot = (EnumTrueFalse)infor.bNeedReboot;
 
                         _CurrentInfo.ItemSATAInterfaceList.Clear();
                         _DefaultInfo.ItemSATAInterfaceList.Clear();

@@ -75,7 +75,6 @@ namespace LanvoLor.DataAccess
 
 			ENUM_COMMON_ITEM_SUPPORT iUndockSleepSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
 			STRUCT_COMMON_ITEM_INFOR undocksleepinfo = new STRUCT_COMMON_ITEM_INFOR();
-			ENUM_COMMON_ITEM_SUPPORT enumTemp;
 			try
 			{
 				_UndockSleepCOM.GetTabUndockSleepSupportType(ref iUndockSleepSupportType);
@@ -97,7 +96,7 @@ namespace LanvoLor.DataAccess
             try
 			{
 				_UndockSleepCOM.GetUndockSleepType(ref undocksleepinfo);
-				_DefaultInfo.ItemUndockSleepSupport =  _CurrentInfo.ItemUndockSleepSupport = enumTemp = undocksleepinfo.IsSupport;
+				_DefaultInfo.ItemUndockSleepSupport =  _CurrentInfo.ItemUndockSleepSupport = undocksleepinfo.IsSupport;
 				if(ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemUndockSleepSupport)
                 {
 					_CurrentInfo.ItemUndockSleepValue = (int)(undocksleepinfo.CurrentSetting.UndockSleepEnableType);

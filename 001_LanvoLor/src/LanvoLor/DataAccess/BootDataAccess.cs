@@ -463,7 +463,7 @@ namespace LanvoLor.DataAccess
 
                         // Value 1 is logged as Fast and anything else as Normal, matching the
                         // values 1 and 2 built in InitBootSpeedList.
-                        string strValue = 1 == bootModel.ItemBootSpeedValue
+                        string strValue = (int)ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Fast == bootModel.ItemBootSpeedValue
                             ? "Fast"
                             : "Normal";
                         OutputEventLog("Boot Options", "Boot Speed", strValue, bootModel.ItemBootSpeedValue);
@@ -524,7 +524,7 @@ namespace LanvoLor.DataAccess
                         }
                         // Value 1 is logged as HDD Type and anything else as FDD Type, matching
                         // InitUSBMemoryBootList.
-                        string strValue = 1 == bootModel.ItemUSBMemoryBootValue
+                        string strValue = (int)ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_HDD == bootModel.ItemUSBMemoryBootValue
                             ? "HDD Type"
                             : "FDD Type";
                         OutputEventLog("Boot Options", "USB Memory Boot Mode", strValue, bootModel.ItemUSBMemoryBootValue);
@@ -585,7 +585,7 @@ namespace LanvoLor.DataAccess
                 lstBootSpeedList.Add(new SettingModel()
                 {
                     Text = (string)app.FindResource(ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Fast.ToString()),
-                    Value = 1
+                    Value = (int)ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Fast
                 });
             }
             if (0 != (iSupportTypes & 2))
@@ -593,7 +593,7 @@ namespace LanvoLor.DataAccess
                 lstBootSpeedList.Add(new SettingModel()
                 {
                     Text = (string)app.FindResource(ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Normal.ToString()),
-                    Value = 2
+                    Value = (int)ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Normal
                 });
             }
             return lstBootSpeedList;
@@ -611,7 +611,7 @@ namespace LanvoLor.DataAccess
                 lstBootSpeedList.Add(new SettingModel()
                 {
                     Text = (string)app.FindResource(ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_FDD.ToString()),
-                    Value = 2
+                    Value = (int)ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_FDD
                 });
             }
             if (0 != (iSupportTypes & 1))
@@ -619,7 +619,7 @@ namespace LanvoLor.DataAccess
                 lstBootSpeedList.Add(new SettingModel()
                 {
                     Text = (string)app.FindResource(ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_HDD.ToString()),
-                    Value = 1
+                    Value = (int)ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_HDD
                 });
             }
             return lstBootSpeedList;

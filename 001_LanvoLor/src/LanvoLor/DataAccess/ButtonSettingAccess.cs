@@ -288,7 +288,7 @@ namespace LanvoLor.DataAccess
                                 // The first option always stands for the button's own function,
                                 // with value 1. It becomes 0 below when the button does not
                                 // support a default app.
-                                buttonData.DefaultFunctionList.Add(new SettingModel { Text = buttonData.Text, Value = 1 });
+                                buttonData.DefaultFunctionList.Add(new SettingModel { Text = buttonData.Text, Value = (int)ENUM_FUNCTION_BUTTON_DEFAULT_APP.Default_App_Default });
                                 
                                 for (int j = 0; j < enumDefaultAppTotlaList.Length; j++)
                                 {
@@ -300,7 +300,7 @@ namespace LanvoLor.DataAccess
                                 if (struButtonDataList[i].ButtonDefaultApp == ENUM_FUNCTION_BUTTON_DEFAULT_APP.Default_App_Not_Support)
                                 {
                                     buttonData.DefaultFunctionListEnableValue = false;
-                                    buttonData.DefaultFunctionList[0].Value = 0;
+                                    buttonData.DefaultFunctionList[0].Value = (int)ENUM_FUNCTION_BUTTON_DEFAULT_APP.Default_App_Not_Support;
                                 }
                                 else
                                 {

@@ -196,7 +196,7 @@ namespace LanvoLor.DataAccess
                     }
 
                     // Any value other than 1 or 2 is logged with the third label.
-                    string _Value = 1 == _CurrentSettings.ItemCPUFrenquencyModeValue ? "Dynamically Switchable" : 2 == _CurrentSettings.ItemCPUFrenquencyModeValue ? "High Priority" : "Low Priority";
+                    string _Value = (int)ENUM_CPUMODE_TYPE.CPUMode_Dynamic_switch == _CurrentSettings.ItemCPUFrenquencyModeValue ? "Dynamically Switchable" : (int)ENUM_CPUMODE_TYPE.CPUMode_Always_High == _CurrentSettings.ItemCPUFrenquencyModeValue ? "High Priority" : "Low Priority";
 
                     OutputEventLog("CPU", "Dynamic CPU Frequency Mode", _Value, _CurrentSettings.ItemCPUFrenquencyModeValue);
                 }

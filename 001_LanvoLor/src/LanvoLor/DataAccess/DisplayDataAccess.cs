@@ -129,7 +129,7 @@ namespace LanvoLor.DataAccess
                         // port type in a single value.
                         if ((_STRUCT_TYPE_INFOR_PwrOnDisp.CurrentSetting.DisplayPowerOnType & ENUM_DISPLAY_POWERON_TYPE.Display_External_Selected) != 0)
                         {
-                            _CurrentInfo.ItemPowerOnDisplayValue = 32;
+                            _CurrentInfo.ItemPowerOnDisplayValue = (int)ENUM_DISPLAY_POWERON_TYPE.Display_External_Selected;
                             // Only the External_Selected bit is cleared, so the rest is kept as
                             // the port. For External_Selected | Display_HDMI the fields become 32
                             // and Display_HDMI.
@@ -145,7 +145,7 @@ namespace LanvoLor.DataAccess
                         // The default setting is split in the same way as the current one.
                         if ((_STRUCT_TYPE_INFOR_PwrOnDisp.DefaultSetting.DisplayPowerOnType & ENUM_DISPLAY_POWERON_TYPE.Display_External_Selected) != 0)
                         {
-                            _DefaultInfo.ItemPowerOnDisplayValue = 32;
+                            _DefaultInfo.ItemPowerOnDisplayValue = (int)ENUM_DISPLAY_POWERON_TYPE.Display_External_Selected;
                             _DefaultInfo.ItemPowerOnDisplayValueExternal = (int)_STRUCT_TYPE_INFOR_PwrOnDisp.DefaultSetting.DisplayPowerOnType & ~(int)ENUM_DISPLAY_POWERON_TYPE.Display_External_Selected;
                         }
                         else
@@ -215,7 +215,7 @@ namespace LanvoLor.DataAccess
                     // 32 is the same marker set while loading. In that case the firmware receives
                     // the external port value with the Display_External_Selected bit, as loading
                     // reads it.
-                    if (32 == _CurrentSettings.ItemPowerOnDisplayValue)
+                    if ((int)ENUM_DISPLAY_POWERON_TYPE.Display_External_Selected == _CurrentSettings.ItemPowerOnDisplayValue)
                     {
                         _CurrentValue = (ENUM_DISPLAY_POWERON_TYPE)
                         _CurrentSettings.ItemPowerOnDisplayValueExternal;
@@ -228,7 +228,7 @@ namespace LanvoLor.DataAccess
                     }
                     // Both fields of _CurrentInfo are updated only after this call succeeds, so
                     // the catch can restore the last stored pair.
-                    _DisplayCOM.SetDisplayPowerOnType(32 == _CurrentSettings.ItemPowerOnDisplayValue ?
+                    _DisplayCOM.SetDisplayPowerOnType((int)ENUM_DISPLAY_POWERON_TYPE.Display_External_Selected == _CurrentSettings.ItemPowerOnDisplayValue ?
                         _CurrentValue | ENUM_DISPLAY_POWERON_TYPE.Display_External_Selected : _CurrentValue);
                     _CurrentInfo.ItemPowerOnDisplayValue = _CurrentSettings.ItemPowerOnDisplayValue;
                     _CurrentInfo.ItemPowerOnDisplayValueExternal = _CurrentSettings.ItemPowerOnDisplayValueExternal;

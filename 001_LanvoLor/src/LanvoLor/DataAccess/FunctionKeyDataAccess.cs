@@ -209,7 +209,7 @@ namespace LanvoLor.DataAccess
                     }
                     // Value 1 is the special-function mode and any other value is logged as
                     // standard, matching the values built in InitFunctionKeysModeList.
-                    string strValue = 1 == setInfo.ItemFunctionKeysModeValue
+                    string strValue = (int)ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Special_Function_Mode == setInfo.ItemFunctionKeysModeValue
                         ? "Special Function key Mode"
                         : "Standard F1-F12 Mode";
                     OutputEventLog("Function Key", "Function Key Mode", strValue, setInfo.ItemFunctionKeysModeValue);
@@ -301,7 +301,7 @@ namespace LanvoLor.DataAccess
                     new SettingModel
                     {
                         Text = (string)(app.FindResource(ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Special_Function_Mode.ToString())),
-                        Value = 1
+                        Value = (int)ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Special_Function_Mode
                     });
             }
             if (0 != (iSupportTypes & 0x02))
@@ -311,7 +311,7 @@ namespace LanvoLor.DataAccess
                     new SettingModel
                     {
                         Text = (string)(app.FindResource(ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Standard_F1_F12_Mode.ToString())),
-                        Value = 2
+                        Value = (int)ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Standard_F1_F12_Mode
                     });
             }
             return tmpList;

@@ -140,7 +140,7 @@ namespace LanvoLor.DataAccess
                             // Wake-on-LAN depends on the adapter, so it is disabled in the current
                             // model while built-in LAN is off (0) and visible. The default model
                             // keeps the support the device reported.
-                            if (_CurrentInfo.ItemBuiltInLANValue == 0 &&
+                            if (_CurrentInfo.ItemBuiltInLANValue == (int)ENUM_COMMON_ITEM_ENABLE.Item_Disable &&
                                 ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemBuiltInLANSupport)
                             {
                                 _CurrentInfo.ItemWakeupOnLANSupport = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
@@ -220,12 +220,12 @@ namespace LanvoLor.DataAccess
                         // Turning built-in LAN off also turns wake-on-LAN off on the device, and
                         // the cached wake-on-LAN value follows it. A failure there is swallowed,
                         // so the built-in change still counts as saved.
-                        if (currentLanModel.ItemBuiltInLANValue == 0)
+                        if (currentLanModel.ItemBuiltInLANValue == (int)ENUM_COMMON_ITEM_ENABLE.Item_Disable)
                         {
                             try
                             {
                                 _LANCOM.SetWakeupOnLANType(ENUM_COMMON_ITEM_ENABLE.Item_Disable);
-                                _CurrentInfo.ItemWakeupOnLANValue = 0;
+                                _CurrentInfo.ItemWakeupOnLANValue = (int)ENUM_COMMON_ITEM_ENABLE.Item_Disable;
                             }
                             catch { }
                             OutputEventLog("LAN", "Wake-up on LAN", 0);

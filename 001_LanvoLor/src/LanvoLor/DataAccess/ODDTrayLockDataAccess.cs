@@ -206,9 +206,9 @@ namespace LanvoLor.DataAccess
             Application app = Application.Current;
             // Each resource key is the enum member's name; a missing resource makes FindResource
             // throw, which ToGetData turns into a hidden item.
-            list.Add(new SettingModel() { Text = (string)app.FindResource(ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_1.ToString()), Value = 1 });
-            list.Add(new SettingModel() { Text = (string)app.FindResource(ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_3.ToString()), Value = 3 });
-            list.Add(new SettingModel() { Text = (string)app.FindResource(ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_5.ToString()), Value = 5 });
+            list.Add(new SettingModel() { Text = (string)app.FindResource(ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_1.ToString()), Value = (int)ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_1 });
+            list.Add(new SettingModel() { Text = (string)app.FindResource(ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_3.ToString()), Value = (int)ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_3 });
+            list.Add(new SettingModel() { Text = (string)app.FindResource(ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_5.ToString()), Value = (int)ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_5 });
             return list;
         }
     }

@@ -191,11 +191,11 @@ namespace LanvoLor.DataAccess
             // example, 3 gives Battery life (2) then Performance (1), and 0 gives an empty list.
             if ((iSupportTypes & 2) != 0)
             {
-                list.Add(new SettingModel() { Text = (String)app.FindResource(ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Battery_Life.ToString()), Value = 2 });
+                list.Add(new SettingModel() { Text = (String)app.FindResource(ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Battery_Life.ToString()), Value = (int)ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Battery_Life });
             }
             if ((iSupportTypes & 1) != 0)
             {
-                list.Add(new SettingModel() { Text = (String)app.FindResource(ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Performance.ToString()), Value = 1 });
+                list.Add(new SettingModel() { Text = (String)app.FindResource(ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Performance.ToString()), Value = (int)ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Performance });
             }            
             return list;
         }
@@ -261,7 +261,7 @@ namespace LanvoLor.DataAccess
                         App.IsNeedRestart = true;
                     }
                     // Any value other than 1 is logged as Battery life.
-                    string InterfaceSatting = 1 == uiSATAModel.ItemSATAInterfaceValue ? "Performance" : "Battery life";
+                    string InterfaceSatting = (int)ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Performance == uiSATAModel.ItemSATAInterfaceValue ? "Performance" : "Battery life";
                     OutputEventLog("SATA", "SATA Interface Setting", InterfaceSatting, uiSATAModel.ItemSATAInterfaceValue);
                 }
                 catch (Exception exception)

@@ -636,8 +636,8 @@ namespace LanvoLor.DataAccess
 
                     // The log text depends only on whether the value is 1. A value of 1 logs
                     // "Battery life"; any other value, for example 2, logs "Performance".
-                    string tempStr = (int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_BatteryLife == advancedInfo.ItemMemoryPerformanceValue ? "Battery life" : "Performance";
-                    OutputEventLog("Advanced Options", "Memory Performance Mode", tempStr, advancedInfo.ItemMemoryPerformanceValue);
+                    string strValue = (int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_BatteryLife == advancedInfo.ItemMemoryPerformanceValue ? "Battery life" : "Performance";
+                    OutputEventLog("Advanced Options", "Memory Performance Mode", strValue, advancedInfo.ItemMemoryPerformanceValue);
                 }
                 catch (Exception ex)
                 {

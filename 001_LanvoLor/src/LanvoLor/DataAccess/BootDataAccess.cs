@@ -604,11 +604,11 @@ namespace LanvoLor.DataAccess
         /// </summary>
         private List<SettingModel> InitUSBMemoryBootList(int iSupportTypes)
         {
-            List<SettingModel> lstBootSpeedList = new List<SettingModel>();
+            List<SettingModel> lstUSBMemoryBootList = new List<SettingModel>();
             Application app = Application.Current;
             if (0 != (iSupportTypes & 2))
             {
-                lstBootSpeedList.Add(new SettingModel()
+                lstUSBMemoryBootList.Add(new SettingModel()
                 {
                     Text = (string)app.FindResource(ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_FDD.ToString()),
                     Value = (int)ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_FDD
@@ -616,13 +616,13 @@ namespace LanvoLor.DataAccess
             }
             if (0 != (iSupportTypes & 1))
             {
-                lstBootSpeedList.Add(new SettingModel()
+                lstUSBMemoryBootList.Add(new SettingModel()
                 {
                     Text = (string)app.FindResource(ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_HDD.ToString()),
                     Value = (int)ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_HDD
                 });
             }
-            return lstBootSpeedList;
+            return lstUSBMemoryBootList;
         }
 
         /// <summary>

@@ -325,12 +325,12 @@ namespace LanvoLor.DataAccess
                             // Value and the option list are the same. Only the default app and the
                             // three strings are replaced with the factory values from the second
                             // block.
-                            SOLVIMEXButtonModel buttonData2 = (SOLVIMEXButtonModel)(buttonData.Clone());
-                            buttonData2.DefaultFunctionListValue = (int)struAppDataList[i].ButtonDefaultApp;
-                            buttonData2.SOLVIMEXButtonDescription = string.IsNullOrWhiteSpace(struAppDataList[i].strButtonDescription) ? string.Empty : struAppDataList[i].strButtonDescription;
-                            buttonData2.SOLVIMEXButtonTargetPath = string.IsNullOrWhiteSpace(struAppDataList[i].strButtonTargetPath) ? string.Empty : struAppDataList[i].strButtonTargetPath;
-                            buttonData2.SOLVIMEXButtonOption = string.IsNullOrWhiteSpace(struAppDataList[i].strButtonOption) ? string.Empty : struAppDataList[i].strButtonOption;
-                            _DefaultInfo.ItemSOLVIMEXButtonList.Add(buttonData2);
+                            SOLVIMEXButtonModel defaultButtonData = (SOLVIMEXButtonModel)(buttonData.Clone());
+                            defaultButtonData.DefaultFunctionListValue = (int)struAppDataList[i].ButtonDefaultApp;
+                            defaultButtonData.SOLVIMEXButtonDescription = string.IsNullOrWhiteSpace(struAppDataList[i].strButtonDescription) ? string.Empty : struAppDataList[i].strButtonDescription;
+                            defaultButtonData.SOLVIMEXButtonTargetPath = string.IsNullOrWhiteSpace(struAppDataList[i].strButtonTargetPath) ? string.Empty : struAppDataList[i].strButtonTargetPath;
+                            defaultButtonData.SOLVIMEXButtonOption = string.IsNullOrWhiteSpace(struAppDataList[i].strButtonOption) ? string.Empty : struAppDataList[i].strButtonOption;
+                            _DefaultInfo.ItemSOLVIMEXButtonList.Add(defaultButtonData);
                         }
 
                         // The selected button starts as the first one in the list, in both models.

@@ -136,8 +136,8 @@ namespace LanvoLor.DataAccess
                         // add duplicates. Both models hold the same SettingModel instances.
                         _CurrentInfo.ItemFunctionKeysModeList.Clear();
                         _DefaultInfo.ItemFunctionKeysModeList.Clear();
-                        List<SettingModel> tmpModel = InitFunctionKeysModeList(structInfor.iSupportTypes);
-                        tmpModel.ForEach((SettingModel p) =>
+                        List<SettingModel> modeList = InitFunctionKeysModeList(structInfor.iSupportTypes);
+                        modeList.ForEach((SettingModel p) =>
                             {
                                 _CurrentInfo.ItemFunctionKeysModeList.Add(p);
                                 _DefaultInfo.ItemFunctionKeysModeList.Add(p);

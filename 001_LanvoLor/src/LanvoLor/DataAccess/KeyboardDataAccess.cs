@@ -407,25 +407,25 @@ namespace LanvoLor.DataAccess
         {
             List<SettingModel> lstRet = new List<SettingModel>();
 
-            // Inside this method the local App means the WPF Application, not the App class used
+            // Inside this method the local app means the WPF Application, not the App class used
             // elsewhere.
-            Application App = System.Windows.Application.Current;
+            Application app = System.Windows.Application.Current;
            
             // Each level's resource key is the enum member's name; FindResource throws if that key
             // is missing from the resources.
             lstRet.Add(new SettingModel
             {
-                Text = App.FindResource(ENUM_KBB_CONTROL_LEVEL_TYPE.Keyboard_Backlight_Brightness_Control_Level_1.ToString()) as string,
+                Text = app.FindResource(ENUM_KBB_CONTROL_LEVEL_TYPE.Keyboard_Backlight_Brightness_Control_Level_1.ToString()) as string,
                 Value = (int)ENUM_KBB_CONTROL_LEVEL_TYPE.Keyboard_Backlight_Brightness_Control_Level_1
             });
             lstRet.Add(new SettingModel
             {
-                Text = App.FindResource(ENUM_KBB_CONTROL_LEVEL_TYPE.Keyboard_Backlight_Brightness_Control_Level_2.ToString()) as string,
+                Text = app.FindResource(ENUM_KBB_CONTROL_LEVEL_TYPE.Keyboard_Backlight_Brightness_Control_Level_2.ToString()) as string,
                 Value = (int)ENUM_KBB_CONTROL_LEVEL_TYPE.Keyboard_Backlight_Brightness_Control_Level_2
             });
             lstRet.Add(new SettingModel
             {
-                Text = App.FindResource(ENUM_KBB_CONTROL_LEVEL_TYPE.Keyboard_Backlight_Brightness_Control_Level_3.ToString()) as string,
+                Text = app.FindResource(ENUM_KBB_CONTROL_LEVEL_TYPE.Keyboard_Backlight_Brightness_Control_Level_3.ToString()) as string,
                 Value = (int)ENUM_KBB_CONTROL_LEVEL_TYPE.Keyboard_Backlight_Brightness_Control_Level_3
             });
 

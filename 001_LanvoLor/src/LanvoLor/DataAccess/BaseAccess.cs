@@ -133,7 +133,7 @@ namespace LanvoLor.DataAccess
             {
                 // Every failure, including a missing COM object, is swallowed here and reported
                 // only through the false return value.
-                LogHelper.Write("OutputEventLog function exception: " + ex.Message.ToString(), new object[0]);
+                LogHelper.Write("OutputEventLog function exception: " + ex.Message);
             }
             return result;
         }
@@ -159,7 +159,7 @@ namespace LanvoLor.DataAccess
             catch (Exception ex)
             {
                 // Failures are swallowed in the same way as in OutputEventLog.
-                LogHelper.Write("OutputViewLog function exception: " + ex.Message.ToString(), new object[0]);
+                LogHelper.Write("OutputViewLog function exception: " + ex.Message);
             }
             return result;
         }

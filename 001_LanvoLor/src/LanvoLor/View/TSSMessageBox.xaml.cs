@@ -278,7 +278,7 @@ namespace LanvoLor.View
         {
             Win32Type.SetProcessDPIAware();
             IntPtr dc = Win32Type.GetDC(IntPtr.Zero);
-            dDPI = Win32Type.GetDeviceCaps(dc, 88);
+            dDPI = Win32Type.GetDeviceCaps(dc, Win32Type.LOGPIXELSX);
             Win32Type.ReleaseDC(IntPtr.Zero, dc);
             dDPI /= 96;
 

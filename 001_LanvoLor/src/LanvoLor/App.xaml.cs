@@ -252,9 +252,9 @@ namespace LanvoLor
                     }
                     LogHelper.Write("Load language file successfully:" + strLangPath);
                 }
-                catch (Exception x)
+                catch (Exception ex)
                 {
-                    LogHelper.Write("Load language file failed:" + strLangPath + "  " + x.ToString());
+                    LogHelper.Write("Load language file failed:" + strLangPath + "  " + ex.ToString());
                 }
             }
             else

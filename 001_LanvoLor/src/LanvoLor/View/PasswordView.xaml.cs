@@ -46,11 +46,11 @@ namespace LanvoLor.View
             //first declare variables
             _CultureEnglish = new System.Globalization.CultureInfo("en-US");
             
-            foreach (CultureInfo s in InputLanguageManager.Current.AvailableInputLanguages) 
+            foreach (CultureInfo inputLanguage in InputLanguageManager.Current.AvailableInputLanguages) 
             {
                 // A non-null _PreviousCulture after this loop is the only signal that en-US is
                 // already installed, so no layout is loaded for it.
-                if (s.Name.Equals("en-US"))
+                if (inputLanguage.Name.Equals("en-US"))
                 {
                     _PreviousCulture = InputLanguageManager.Current.CurrentInputLanguage;
                 }  

@@ -100,7 +100,7 @@ namespace LanvoLor.View
             AddHandler(TouchMoveEvent, new EventHandler<TouchEventArgs>(MainWindow_TouchDown));
 
             //  All Close Button eter
-            btnClose.Click += delegate(object param0, RoutedEventArgs param1) 
+            btnClose.Click += delegate(object sender, RoutedEventArgs e) 
             {
                 DialogResult = false;
                 Close();
@@ -119,7 +119,7 @@ namespace LanvoLor.View
                     btnNo.Visibility = Visibility.Collapsed;
                     btnOk.Visibility = Visibility.Visible;
                     btnOk.Focus();
-                    btnOk.Click += delegate(object param0, RoutedEventArgs param1) { DialogResult = true; };
+                    btnOk.Click += delegate(object sender, RoutedEventArgs e) { DialogResult = true; };
 
                     break;
                 case MsgBoxButtonType.IsYesNoBtn:
@@ -127,12 +127,12 @@ namespace LanvoLor.View
                     btnNo.Visibility = Visibility.Visible;
                     btnOk.Visibility = Visibility.Collapsed;
                     btnYes.Focus();
-                    btnNo.Click += delegate(object param0, RoutedEventArgs param1) { DialogResult = false; };
-                    btnYes.Click += delegate(object param0, RoutedEventArgs param1) { DialogResult = true; };
+                    btnNo.Click += delegate(object sender, RoutedEventArgs e) { DialogResult = false; };
+                    btnYes.Click += delegate(object sender, RoutedEventArgs e) { DialogResult = true; };
                     
                     break;
                 default:
-                    btnOk.Click += delegate(object param0, RoutedEventArgs param1) { DialogResult = true; };
+                    btnOk.Click += delegate(object sender, RoutedEventArgs e) { DialogResult = true; };
                     btnOk.Focus();
                     break;
             }

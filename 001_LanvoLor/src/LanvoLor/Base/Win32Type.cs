@@ -219,7 +219,7 @@ namespace LanvoLor.Base
         public const uint EWX_REBOOT = 0x00000002;
         public const uint SHTDN_REASON_MAJOR_APPLICATION = 0x00040000;
         public const uint SHTDN_REASON_MINOR_MAINTENANCE = 0x00000001;
-        public const uint SHTDN_REASON_FLAG_PLANNED = unchecked((uint)0x80000000);
+        public const uint SHTDN_REASON_FLAG_PLANNED = 0x80000000;
 
         [DllImport("kernel32.dll", ExactSpelling = true)]
         public static extern IntPtr GetCurrentProcess();

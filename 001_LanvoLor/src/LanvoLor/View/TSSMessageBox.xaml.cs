@@ -181,15 +181,15 @@ namespace LanvoLor.View
             if(this.MinHeight > (this.Height + (MessageText.ActualHeight + MessageTitle.ActualHeight + 16.0 - 54)))
             {
                 myViewbox.MaxHeight = maxHeight = this.MinHeight;
-                myViewbox.Height = maxHeight = maxHeight;
-                this.MaxHeight = maxHeight = maxHeight;
+                myViewbox.Height = maxHeight;
+                this.MaxHeight = maxHeight;
                 this.Height = maxHeight;
             }
             else
             {
                 myViewbox.MaxHeight = maxHeight = this.Height + (MessageText.ActualHeight + MessageTitle.ActualHeight + 16.0 - 54);
-                myViewbox.Height = maxHeight = maxHeight;
-                this.MaxHeight = maxHeight = maxHeight;
+                myViewbox.Height = maxHeight;
+                this.MaxHeight = maxHeight;
                 this.Height = maxHeight;
             }
 
